@@ -1,0 +1,47 @@
+using System.Collections.Generic;
+using System.Drawing;
+using MiviVia.Lang;
+namespace MiviVia.ControlModule.ModuleProperty
+{
+    public class DelayorVarproperty
+    {
+        private Point _loction;
+        public string id { get { return _id; } set { _id = value; } }
+        public string _id = "";
+        public string Name { get { return _Name; } set { _Name = value; } }
+        private string _Name = MultiLanguage.LoadSingle("Modules", "DelayorVar", MultiLanguage.GetDefaultLanguage());
+
+        public bool iscreateArrow { get { return _iscreateArrow; } set { _iscreateArrow = value; } }
+        private bool _iscreateArrow = false;
+
+        public int Delay { get { return _Delay; } set { _Delay = value; } }
+        private int _Delay = 500;
+
+        public Dictionary<string, string> VarDictionary = new Dictionary<string, string>();
+
+        public Point Loction
+        {
+            get { return _loction; }
+            set
+            {
+                // A negative X is replaced by 10. Y is stored as given.
+                if (value.X < 0)
+                    value.X = 10;
+                _loction = value;
+
+            }
+
+        }
+
+        public object Clone()
+        {
+            // Shallow copy: the clone shares VarDictionary with the original, so a change through
+            // one shows in both.
+            return this.MemberwiseClone();
+        }
+
+        ~DelayorVarproperty()
+        {
+        }
+    }
+}
