@@ -9,9 +9,7 @@ using System.Linq.Expressions;
 using System.Windows.Forms;
 using System.Net.Sockets;
 
-using LanvirenWinDIM;
 using System.Security.Cryptography.X509Certificates;
-using ClassLibrary_ControlBean;
 using MiviVia;
 
 namespace MiviVia
@@ -629,7 +627,7 @@ namespace MiviVia
                             // The condition label's top-left corner sits at the midpoint of the
                             // second and third intermediate points. For example, (100,200) and
                             // (140,260) give (120,230).
-                            label.Location = new System.Drawing.Point((arrow.IntermediatePoint_two.X + arrow.IntermediatePoint_three.X) / 2, (arrow.IntermediatePoint_two.Y + arrow.IntermediatePoint_three.Y) / 2);
+                            label.Location = new System.Drawing.Point((int)(arrow.IntermediatePoint_two.X + arrow.IntermediatePoint_three.X) / 2, (int)(arrow.IntermediatePoint_two.Y + arrow.IntermediatePoint_three.Y) / 2);
                             label.Name = arrow.labelid;
                             labelDictionary.Add(label.Name, label);
                             label.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;

@@ -37,7 +37,7 @@ namespace PythonOutputConsole
         unsafe void Print(String[] args)
         {
             testClass testClass = new testClass();
-            string filePath = AppDomain.CurrentDomain.BaseDirectory + "python" + "\\" + "project" + "\\" + args[0] + "\\" + args[0] + ".py";
+            string filePath = AppDomain.CurrentDomain.BaseDirectory + "python" + "/" + "project" + "/" + args[0] + "/" + args[0] + ".py";
             // The path goes to native code as bytes in the system ANSI code page; fixed pins the
             // array for that call.
             fixed (byte* file_path = Encoding.Default.GetBytes(filePath))

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using MiviVia.ControlModule;
 using CSharpGL;
 using System.Windows.Forms;
-using ConsolePrompt;
 using MiviVia.ControlModule.ModuleProperty;
 
 

@@ -4,8 +4,6 @@ using System.Text;
 using System.IO;
 using MiviVia.Data;
 using MiviVia.Baseclass;
-using OperationForDatabase;
-using MiviVia.Config;
 using System.Windows.Forms;
 
 namespace MiviVia.FileHelp
@@ -92,7 +90,7 @@ namespace MiviVia.FileHelp
 
 
         /// <summary>
-        /// Shared by WriteLog and WriteLog_t because both write under Log\Robot, and WriteLog_t's
+        /// Shared by WriteLog and WriteLog_t because both write under Log/Robot, and WriteLog_t's
         /// file is the same one WriteLog uses when id is "".
         /// </summary>
         private static object locker = new object();
@@ -105,12 +103,12 @@ namespace MiviVia.FileHelp
         {
             lock (locker)
             {
-                string sPath = AppDomain.CurrentDomain.BaseDirectory + "Log\\Robot";
+                string sPath = AppDomain.CurrentDomain.BaseDirectory + "Log/Robot";
                 if (!Directory.Exists(sPath))
                 {
                     Directory.CreateDirectory(sPath);
                 }
-                string sFilePath = AppDomain.CurrentDomain.BaseDirectory + "Log\\Robot\\" + DateTime.Now.ToString("yyyy-MM-dd") + id + ".txt";
+                string sFilePath = AppDomain.CurrentDomain.BaseDirectory + "Log/Robot/" + DateTime.Now.ToString("yyyy-MM-dd") + id + ".txt";
                 try
                 {
                     using (StreamWriter sw = File.AppendText(sFilePath))
@@ -147,18 +145,18 @@ namespace MiviVia.FileHelp
 
 
         /// <summary>
-        /// Same scheme as WriteLog but under Log\Server, with files named date plus id.
+        /// Same scheme as WriteLog but under Log/Server, with files named date plus id.
         /// </summary>
         public static void WriteServerLog(string msg, string id)
         {
             lock (serverlocker)
             {
-                string sPath = AppDomain.CurrentDomain.BaseDirectory + "Log\\Server";
+                string sPath = AppDomain.CurrentDomain.BaseDirectory + "Log/Server";
                 if (!Directory.Exists(sPath))
                 {
                     Directory.CreateDirectory(sPath);
                 }
-                string sFilePath = AppDomain.CurrentDomain.BaseDirectory + "Log\\Server\\" + System.DateTime.Now.ToString("yyyy-MM-dd") + id + ".txt";
+                string sFilePath = AppDomain.CurrentDomain.BaseDirectory + "Log/Server/" + System.DateTime.Now.ToString("yyyy-MM-dd") + id + ".txt";
                 try
                 {
                     using (StreamWriter sw = File.AppendText(sFilePath))
@@ -191,12 +189,12 @@ namespace MiviVia.FileHelp
         {
             lock (locker)
             {
-                string sPath = AppDomain.CurrentDomain.BaseDirectory + "Log\\Robot";
+                string sPath = AppDomain.CurrentDomain.BaseDirectory + "Log/Robot";
                 if (!Directory.Exists(sPath))
                 {
                     Directory.CreateDirectory(sPath);
                 }
-                string sFilePath = AppDomain.CurrentDomain.BaseDirectory + "Log\\Robot\\" + DateTime.Now.ToString("yyyy-MM-dd") + ".txt";
+                string sFilePath = AppDomain.CurrentDomain.BaseDirectory + "Log/Robot/" + DateTime.Now.ToString("yyyy-MM-dd") + ".txt";
                 try
                 {
                     using (StreamWriter sw = File.AppendText(sFilePath))

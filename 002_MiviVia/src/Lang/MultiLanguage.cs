@@ -32,11 +32,9 @@ namespace MiviVia.Lang
             string DefaultLanguage = "ChineseSimplified";
             XDocument xdMyXmlDoc = new XDocument();
             string strMyXmlDoc = @"Lang/readme.xml";
-            string AppAbsolutePath = System.Windows.Forms.Application.StartupPath + "/" + strMyXmlDoc;
 
-            // Existence is checked against the startup folder, but the load below uses a path
-            // relative to the current directory; both must resolve to the same file.
-            if (!System.IO.File.Exists(AppAbsolutePath))
+            // Relative to the current directory, like every other language file read here.
+            if (!System.IO.File.Exists(strMyXmlDoc))
             {
                 // An empty return means no language file; LoadLanguage then rejects it and leaves
                 // texts unchanged.

@@ -26,8 +26,8 @@ namespace MiviVia.UI
 
             // The window and the close button take their outline from these images, with paths
             // resolved against the working directory.
-            backgroundImage(this, @"picture\property-2.png");
-            backgroundImage(this.but_close, @"picture\close.png");
+            backgroundImage(this, @"picture/property-2.png");
+            backgroundImage(this.but_close, @"picture/close.png");
 
             this.label1.Text = MultiLanguage.LoadSingle("EFGforms", "EFGType", MultiLanguage.GetDefaultLanguage());
             this.label2.Text = MultiLanguage.LoadSingle("EFGforms", "EFGTrip", MultiLanguage.GetDefaultLanguage());

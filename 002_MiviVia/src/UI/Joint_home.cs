@@ -25,8 +25,8 @@ namespace MiviVia.UI
             this.robot = ROBOT;
             this.Type = type;
 
-            backgroundImage(this, @"picture\property-3.png");
-            backgroundImage(this.but_close, @"picture\close.png");
+            backgroundImage(this, @"picture/property-3.png");
+            backgroundImage(this.but_close, @"picture/close.png");
             
             this.label1.Text = MultiLanguage.LoadSingle("Joint_homeforms", "RobotID", MultiLanguage.GetDefaultLanguage());
             this.label2.Text = MultiLanguage.LoadSingle("Joint_homeforms", "Tip", MultiLanguage.GetDefaultLanguage());

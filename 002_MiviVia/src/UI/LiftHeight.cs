@@ -21,8 +21,8 @@ namespace MiviVia.UI
         public LiftHeight(float liftheight,int layercount,float layerdistance, int drection, int startlayer, bool isliftheight)
         {
             InitializeComponent();
-            backgroundImage(this,"picture\\property-3.png");
-            backgroundImage(Btn_Ok, "picture\\close.png");
+            backgroundImage(this,"picture/property-3.png");
+            backgroundImage(Btn_Ok, "picture/close.png");
              LiftHeightName.Text = string.Format(  MultiLanguage.LoadSingle("LiftHeightforms", "LiftHeightName", MultiLanguage.GetDefaultLanguage()));
              LayerName.Text = string.Format(MultiLanguage.LoadSingle("LiftHeightforms", "LayerName", MultiLanguage.GetDefaultLanguage()));
              LayerDistanceName.Text = string.Format(MultiLanguage.LoadSingle("LiftHeightforms", "LayerDistanceName", MultiLanguage.GetDefaultLanguage()));

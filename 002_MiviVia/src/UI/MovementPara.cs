@@ -34,8 +34,8 @@ namespace MiviVia.UI
         public MovementPara(String type,float Speed,int J1_acc_ratio, int J2_acc_ratio, int J3_acc_ratio, int J4_acc_ratio)
         {
             InitializeComponent();
-            backgroundImage(Btn_Ok, @"picture\close.png");
-            backgroundImage(this, @"picture\property-3.png");
+            backgroundImage(Btn_Ok, @"picture/close.png");
+            backgroundImage(this, @"picture/property-3.png");
             this.SpeedName.Text = String.Format(MultiLanguage.LoadSingle("MovementParaForms", "SpeedName", MultiLanguage.GetDefaultLanguage()));
             this.J1_acc_ratio_Name.Text = String.Format(MultiLanguage.LoadSingle("MovementParaForms", "J1_acc_ratio_Name", MultiLanguage.GetDefaultLanguage()));
             this.J2_acc_ratio_Name.Text = String.Format(MultiLanguage.LoadSingle("MovementParaForms", "J2_acc_ratio_Name", MultiLanguage.GetDefaultLanguage()));

@@ -33,8 +33,8 @@ namespace MiviVia.UI
         public combineandsplit(List<ControlModuleClass> LCM)
         {
             InitializeComponent();
-            this.backgroundImage(this, @"picture\subprocess-other.png");
-            this.backgroundImage(this.btn_close, @"picture\close.png");
+            this.backgroundImage(this, @"picture/subprocess-other.png");
+            this.backgroundImage(this.btn_close, @"picture/close.png");
             // This keeps the caller's list itself, not a copy, so changes to it by the caller show
             // up in later split saves.
             ControlModuleList_CS1 = LCM;
@@ -236,41 +236,7 @@ namespace MiviVia.UI
 
                             // Each loaded module gets its own TabPage, named and titled after the
                             // stored process.
-                            TabPage tabpage = new TabPage();
-                            tabpage.Location = new System.Drawing.Point(4, 28);
-                            tabpage.Name = Cms.ControlModuleid;
-                            tabpage.Size = new System.Drawing.Size(1163, 750);
-                            tabpage.TabIndex = 0;
-                            tabpage.Text = Cms.processName;
-                            tabpage.UseVisualStyleBackColor = true;
-                            MiviVia.ControlModule.Module.ControlModuleClass cm = new MiviVia.ControlModule.Module.ControlModuleClass(tabpage);
-                            cm.HDIlist = Cms.DIList;
-                            cm.HDOlist = Cms.DOList;
-                            cm.Hintlist = Cms.IntList;
-                            cm.Hfloatlist = Cms.FloatList;
-                            cm.HBoollist = Cms.BoolList;
-                            cm.RefrushData(Cms);
-                            cm.Arrowpropertylist = Cms.Arrowpropertylist;
-                            cm.Positionpropertylist = Cms.Positionpropertylist;
-                            cm.Palletpropertylist = Cms.Palletpropertylist;
-                            cm.Outputpropertylist = Cms.Outputpropertylist;
-                            cm.StartorEndpropertylist = Cms.StartorEndpropertylist;
-                            cm.Trackpropertylist = Cms.Trackpropertylist;
-                            cm.EFGpropertylist = Cms.EFGpropertylist;
-                            cm.DelayorVarpropertylist = Cms.DelayorVarpropertylist;
-                            cm.VisualCommunicationpropertylist = Cms.VisualCommunicationpropertylist;
-                            cm.Recombinationpropertylist = Cms.Recombinationpropertylist;
-                            cm.ResetLogicpropertylist = Cms.ResetLogicpropertylist;
-                            cm.Serialpropertylist = Cms.Serialpropertylist;
-                            cm.PythonScriptpropertylist = Cms.PythonScriptpropertylist;
-                            cm.Pausepropertylist = Cms.Pausepropertylist;
-                            cm.loadParaList = Cms.loadParaList;
-                            cm.is_standard_Flange = Cms.is_standard_Flange;
-                            cm.open_torque_detection = Cms.open_torque_detection;
-                            cm.AutoScaling = Cms.AutoScaling;
-
-                            cm.RefrusMouble(false);
-                            cm.refresh("", false);
+                            MiviVia.ControlModule.Module.ControlModuleClass cm = LoadControlModule(Cms);
                             cm.ModuleThreadAdort();
                             // Modules are added in file order, which is the order their boxes
                             // appear in the panel.
@@ -314,41 +280,7 @@ namespace MiviVia.UI
                         foreach (var Cms in global.ProjectDataList[0].ControlModuleDataList)
                         {
 
-                            TabPage tabpage = new TabPage();
-                            tabpage.Location = new System.Drawing.Point(4, 28);
-                            tabpage.Name = Cms.ControlModuleid;
-                            tabpage.Size = new System.Drawing.Size(1163, 750);
-                            tabpage.TabIndex = 0;
-                            tabpage.Text = Cms.processName;
-                            tabpage.UseVisualStyleBackColor = true;
-                            MiviVia.ControlModule.Module.ControlModuleClass cm = new MiviVia.ControlModule.Module.ControlModuleClass(tabpage);
-                            cm.HDIlist = Cms.DIList;
-                            cm.HDOlist = Cms.DOList;
-                            cm.Hintlist = Cms.IntList;
-                            cm.Hfloatlist = Cms.FloatList;
-                            cm.HBoollist = Cms.BoolList;
-                            cm.RefrushData(Cms);
-                            cm.Arrowpropertylist = Cms.Arrowpropertylist;
-                            cm.Positionpropertylist = Cms.Positionpropertylist;
-                            cm.Palletpropertylist = Cms.Palletpropertylist;
-                            cm.Outputpropertylist = Cms.Outputpropertylist;
-                            cm.StartorEndpropertylist = Cms.StartorEndpropertylist;
-                            cm.Trackpropertylist = Cms.Trackpropertylist;
-                            cm.EFGpropertylist = Cms.EFGpropertylist;
-                            cm.DelayorVarpropertylist = Cms.DelayorVarpropertylist;
-                            cm.VisualCommunicationpropertylist = Cms.VisualCommunicationpropertylist;
-                            cm.Recombinationpropertylist = Cms.Recombinationpropertylist;
-                            cm.ResetLogicpropertylist = Cms.ResetLogicpropertylist;
-                            cm.Serialpropertylist = Cms.Serialpropertylist;
-                            cm.PythonScriptpropertylist = Cms.PythonScriptpropertylist;
-                            cm.Pausepropertylist = Cms.Pausepropertylist;
-                            cm.loadParaList = Cms.loadParaList;
-                            cm.is_standard_Flange = Cms.is_standard_Flange;
-                            cm.open_torque_detection = Cms.open_torque_detection;
-                            cm.AutoScaling = Cms.AutoScaling;
-
-                            cm.RefrusMouble(false);
-                            cm.refresh("", false);
+                            MiviVia.ControlModule.Module.ControlModuleClass cm = LoadControlModule(Cms);
                             cm.ModuleThreadAdort();
                             ControlModuleList_CS3.Add(cm);
                         }
@@ -452,6 +384,48 @@ namespace MiviVia.UI
             }
             return ControlModuleDataLists;        
          }
+        /// <summary>
+        /// Builds a process tab and its ControlModuleClass from one stored process.
+        /// </summary>
+        public static MiviVia.ControlModule.Module.ControlModuleClass LoadControlModule(ControlModuleData Cms)
+        {
+            TabPage tabpage = new TabPage();
+            tabpage.Location = new System.Drawing.Point(4, 28);
+            tabpage.Name = Cms.ControlModuleid;
+            tabpage.Size = new System.Drawing.Size(1163, 750);
+            tabpage.TabIndex = 0;
+            tabpage.Text = Cms.processName;
+            tabpage.UseVisualStyleBackColor = true;
+            MiviVia.ControlModule.Module.ControlModuleClass cm = new MiviVia.ControlModule.Module.ControlModuleClass(tabpage);
+            cm.HDIlist = Cms.DIList;
+            cm.HDOlist = Cms.DOList;
+            cm.Hintlist = Cms.IntList;
+            cm.Hfloatlist = Cms.FloatList;
+            cm.HBoollist = Cms.BoolList;
+            cm.RefrushData(Cms);
+            cm.Arrowpropertylist = Cms.Arrowpropertylist;
+            cm.Positionpropertylist = Cms.Positionpropertylist;
+            cm.Palletpropertylist = Cms.Palletpropertylist;
+            cm.Outputpropertylist = Cms.Outputpropertylist;
+            cm.StartorEndpropertylist = Cms.StartorEndpropertylist;
+            cm.Trackpropertylist = Cms.Trackpropertylist;
+            cm.EFGpropertylist = Cms.EFGpropertylist;
+            cm.DelayorVarpropertylist = Cms.DelayorVarpropertylist;
+            cm.VisualCommunicationpropertylist = Cms.VisualCommunicationpropertylist;
+            cm.Recombinationpropertylist = Cms.Recombinationpropertylist;
+            cm.ResetLogicpropertylist = Cms.ResetLogicpropertylist;
+            cm.Serialpropertylist = Cms.Serialpropertylist;
+            cm.PythonScriptpropertylist = Cms.PythonScriptpropertylist;
+            cm.Pausepropertylist = Cms.Pausepropertylist;
+            cm.loadParaList = Cms.loadParaList;
+            cm.is_standard_Flange = Cms.is_standard_Flange;
+            cm.open_torque_detection = Cms.open_torque_detection;
+            cm.AutoScaling = Cms.AutoScaling;
+
+            cm.RefrusMouble(false);
+            cm.refresh("", false);
+            return cm;
+        }
         /// <summary>
         /// Reads a whole file as one string for JSON parsing.
         /// </summary>

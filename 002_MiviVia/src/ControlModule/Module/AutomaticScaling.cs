@@ -1,4 +1,3 @@
-using MiviVia.Properties;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;

@@ -325,14 +325,14 @@ namespace MiviVia.ControlModule.Module
                     this.TCPServer_Port.Value = StartorEndpropertylist[0].TCPServer_Port;
 
                     this.SafeArea_Enble.Checked = StartorEndpropertylist[0].SafeArea_Enble;
-                    this.SafeArea_X_Min.Value = StartorEndpropertylist[0].SafeArea_X_Min;
-                    this.SafeArea_X_Max.Value = StartorEndpropertylist[0].SafeArea_X_Max;
-                    this.SafeArea_Y_Min.Value = StartorEndpropertylist[0].SafeArea_Y_Min;
-                    this.SafeArea_Y_Max.Value = StartorEndpropertylist[0].SafeArea_Y_Max;
-                    this.SafeArea_Z_Min.Value = StartorEndpropertylist[0].SafeArea_Z_Min;
-                    this.SafeArea_Z_Max.Value = StartorEndpropertylist[0].SafeArea_Z_Max;
-                    this.SafeArea_R_Min.Value = StartorEndpropertylist[0].SafeArea_R_Min;
-                    this.SafeArea_R_Max.Value = StartorEndpropertylist[0].SafeArea_R_Max;
+                    this.SafeArea_X_Min.Value = (decimal)StartorEndpropertylist[0].SafeArea_X_Min;
+                    this.SafeArea_X_Max.Value = (decimal)StartorEndpropertylist[0].SafeArea_X_Max;
+                    this.SafeArea_Y_Min.Value = (decimal)StartorEndpropertylist[0].SafeArea_Y_Min;
+                    this.SafeArea_Y_Max.Value = (decimal)StartorEndpropertylist[0].SafeArea_Y_Max;
+                    this.SafeArea_Z_Min.Value = (decimal)StartorEndpropertylist[0].SafeArea_Z_Min;
+                    this.SafeArea_Z_Max.Value = (decimal)StartorEndpropertylist[0].SafeArea_Z_Max;
+                    this.SafeArea_R_Min.Value = (decimal)StartorEndpropertylist[0].SafeArea_R_Min;
+                    this.SafeArea_R_Max.Value = (decimal)StartorEndpropertylist[0].SafeArea_R_Max;
                     this.SafeArea_Stop_Enble.Checked = StartorEndpropertylist[0].SafeArea_Stop_Enble;
                     this.SafeArea_hand.SelectedIndex = StartorEndpropertylist[0].SafeArea_hand;
 
@@ -460,8 +460,8 @@ namespace MiviVia.ControlModule.Module
                         this.PalletSelect.Text = string.Empty;
                     this.PalletMoveMode.Text = Palletpropertylist[index].Movemode;
                     this.Performlogical.Text = Palletpropertylist[index].Executivemode;
-                    this.PalletUpratio.Value = Palletpropertylist[index].UpRatio;
-                    this.PalletDownratio.Value = Palletpropertylist[index].Ratio;
+                    this.PalletUpratio.Value = (decimal)Palletpropertylist[index].UpRatio;
+                    this.PalletDownratio.Value = (decimal)Palletpropertylist[index].Ratio;
                     this.PalletRedress_CK.Checked = Palletpropertylist[index].PalletRedress;
                     this.PalletOutputName.Text = Palletpropertylist[index].PalletOutputName;
                     this.PalletOutputContent.Text = Palletpropertylist[index].PalletOutputContent;
@@ -551,9 +551,9 @@ namespace MiviVia.ControlModule.Module
                     this.Tracktype.Items.Clear();
                     this.Tracktype.Items.Add(Trackpropertylist[index].Name);
                     this.Tracktype.Text = Trackpropertylist[index].Name;
-                    this.SafeHeight.Value = Trackpropertylist[index].SafeHeight;
-                    this.DrawHeight.Value = Trackpropertylist[index].DrawHeight;
-                    this.DrawSpeed.Value = Trackpropertylist[index].MoveSpeed;
+                    this.SafeHeight.Value = (decimal)Trackpropertylist[index].SafeHeight;
+                    this.DrawHeight.Value = (decimal)Trackpropertylist[index].DrawHeight;
+                    this.DrawSpeed.Value = (decimal)Trackpropertylist[index].MoveSpeed;
                     this.TrackOutputName.Text = Trackpropertylist[index].TrackOutputName;
                     this.TrackOutputContent.Text = Trackpropertylist[index].TrackOutputContent;
                     this.TrackOutputDelay.Value = Trackpropertylist[index].Delay;

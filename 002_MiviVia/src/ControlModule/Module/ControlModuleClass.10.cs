@@ -1,8 +1,5 @@
 using CSharpGL;
-using MiviVia.CommonModule.DateType;
-using MiviVia.ControlModule.DateTypes;
 using MiviVia.ControlModule.MyControl;
-using okui_engineeringconsole_study;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -25,10 +22,10 @@ namespace MiviVia.ControlModule.Module
             RobotidName.Text = "";
             RobotidName.Width = 40;
             RobotidName.BackColor = Color.Transparent;
-            // Image.FromFile resolves "picture\\id.png" against the current working directory. It
+            // Image.FromFile resolves "picture/id.png" against the current working directory. It
             // throws FileNotFoundException if the file is missing and keeps the file locked while
             // the image lives.
-            RobotidName.BackgroundImage = Image.FromFile("picture\\id.png");
+            RobotidName.BackgroundImage = Image.FromFile("picture/id.png");
             RobotidName.Location = new Point(10, 0);
             // The id label and the id selector start hidden. Their handlers are still attached, so
             // they work as soon as they are shown.
@@ -54,7 +51,7 @@ namespace MiviVia.ControlModule.Module
             btn_robotinit.BackColor = Color.White;
             // Same relative-path load. Starting the program from another directory breaks every
             // icon button at this point.
-            btn_robotinit.BackgroundImage = Image.FromFile("picture\\init.png");
+            btn_robotinit.BackgroundImage = Image.FromFile("picture/init.png");
             btn_robotinit.Click += new EventHandler(btn_robotinit_Click);
             btn_robotinit.Location = new Point(10, 0);
             // The shared Btn_MouseEnter handler serves the init, debug, start and stop buttons.
@@ -71,7 +68,7 @@ namespace MiviVia.ControlModule.Module
             btn_Debug.Height = 30;
             btn_Debug.Text = "";
             btn_Debug.BackColor = Color.White;
-            btn_Debug.BackgroundImage = Image.FromFile("picture\\debug.png");
+            btn_Debug.BackgroundImage = Image.FromFile("picture/debug.png");
             btn_Debug.Click += new EventHandler(btn_Debug_Click);
             btn_Debug.Location = new Point(70, 0);
             btn_Debug.MouseEnter += new EventHandler(Btn_MouseEnter);
@@ -80,7 +77,7 @@ namespace MiviVia.ControlModule.Module
             btn_start.Height = 30;
             btn_start.Text = "";
             btn_start.BackColor = Color.White;
-            btn_start.BackgroundImage = Image.FromFile("picture\\start.png");
+            btn_start.BackgroundImage = Image.FromFile("picture/start.png");
             btn_start.Click += new EventHandler(Btn_Start_Click);
             btn_start.Location = new Point(130, 0);
             btn_start.MouseEnter += new EventHandler(Btn_MouseEnter);
@@ -89,7 +86,7 @@ namespace MiviVia.ControlModule.Module
             btn_end.Height = 30;
             btn_end.Text = "";
             btn_end.Enabled = true;
-            btn_end.BackgroundImage = Image.FromFile("picture\\stop.png");
+            btn_end.BackgroundImage = Image.FromFile("picture/stop.png");
             btn_end.BackColor = Color.White;
             btn_end.Margin = new Padding(0, 0, 0, 0);
             btn_end.Click += new EventHandler(Btn_End_Click);
@@ -147,7 +144,7 @@ namespace MiviVia.ControlModule.Module
             btn_Autoalign.Width = 50;
             btn_Autoalign.Height = 30;
             btn_Autoalign.Text = "";
-            btn_Autoalign.BackgroundImage = Image.FromFile("picture\\autoalignment.png");
+            btn_Autoalign.BackgroundImage = Image.FromFile("picture/autoalignment.png");
             btn_Autoalign.BackColor = Color.White;
             btn_Autoalign.Click += new EventHandler(btn_Autoalign_Click);
             btn_Autoalign.Location = new Point(1690, 0);

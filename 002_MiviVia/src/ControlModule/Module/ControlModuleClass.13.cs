@@ -3,13 +3,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
-using ObneZaStudioModuleLibrary;//必须添加，库很重要
-using ClassLibrary_ControlBean;
 using System.Reflection;
 using MiviVia.Baseclass;
 using MiviVia.ControlModule.ModuleProperty;
-using NPOI.SS.UserModel;
-using ConsoleControl.MyControlModule;
 
 namespace MiviVia.ControlModule.Module
 {

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using MiviVia.ControlModule.ModuleProperty;
-using MiviVia.ControlModule.Module.DAO;
-using ClassLibrary_ControlBean.DataBean;
 
 namespace MiviVia.ControlModule.Module
 {

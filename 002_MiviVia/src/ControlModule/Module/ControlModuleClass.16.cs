@@ -1,17 +1,13 @@
 #region 引用库
 using System;
 
-using MiviVia.ControlBean.RobotBean;
-using MiviVia.ControlBean.RobotIO.Modbus_TCP;
 
 using System.Windows.Forms;
 using System.Net.Sockets;
 
-using MiviVia.RobotBeans;
 using System.Drawing;
 using Microsoft.VisualBasic;
 
-using LanviRenInterface;
 using Newtonsoft.Json;
 
 
@@ -20,10 +16,6 @@ using System.Reflection;
 using System.Web;
 using System.Security.Cryptography;
 
-using NPOI.XSSF.UserModel;
-using NPOI.XWPF.UserModel;
-using NPOI.HSSF.Util;
-using NPOI.HSSF.UserModel;
 #endregion
 namespace MiviVia.ControlModule.Module
 {

@@ -8,16 +8,11 @@ using System.Collections.Generic;
 using System.Text;
 using System.Reflection;
 using System.Linq;
-using MiviVia.SystemConfigure.SystemConfigureModule;
 using System.Windows.Forms.VisualStyles;
 using System.Drawing.Drawing2D;
 using MiviVia.ControlModule;
-using MiviVia.RobotControl.LowLevelInterface.Algorithm;
-using MiviVia.PluginConfigure;
-using MiviVia.LogConfigure;
 using MiviVia.ControlModule.ModuleProperty;
 using System.Xml.Linq;
-using MiviVia.ControlModule.ModuleFormAttribute;
 
 namespace MiviVia.ControlModule.Module
 {

@@ -1,5 +1,4 @@
 using CSharpGL;
-using MiviVia.CanvasOperation;
 using MiviVia.UI;
 using System;
 using System.Data;

@@ -10,15 +10,9 @@ using System.Threading;
 using System.IO;
 using Microsoft.VisualBasic;
 using CSharpGL;
-using CSharpGL.Model;
 
-using MiviVia.GL.Infrastructure;
-using MiviVia.GL.Core;
-using MiviVia.DrawMoudle.DrawObj;
 using MiviVia.ControlModule.ModuleProperty;
 using MiviVia.Baseclass;
-using Jitbit.Utils;
-using MiviVia.GL3DEditor;
 using System.Windows.Forms.DataVisualization.Charting;
 
 namespace MiviVia.ControlModule.Module
@@ -1560,9 +1554,9 @@ namespace MiviVia.ControlModule.Module
                                 // with its target. It stops at the first label that has no arrow
                                 // or no head, or at the "END" label. Non-point labels are passed
                                 // over.
-                                if (Arrowpropertylist.Find(t => t.labelid == result_rc) != null)
+                                if (Arrowpropertylist.Find(t => t.tailcorrelationlabelid == result_rc) != null)
                                 {
-                                    Arrowproperty getresult_rc = (Arrowproperty)Arrowpropertylist.Find(t => t.labelid == result_rc);
+                                    Arrowproperty getresult_rc = (Arrowproperty)Arrowpropertylist.Find(t => t.tailcorrelationlabelid == result_rc);
                                     if (getresult_rc.headcorrelationlabelid != null)
                                     {
                                         result_rc = getresult_rc.headcorrelationlabelid;
@@ -1881,6 +1875,16 @@ namespace MiviVia.ControlModule.Module
                 {
                 }
             }
+            else if (labelid.Remove(0, labelid.Length - 1) == "T" && labelid.Remove(0, labelid.Length - 2) != "AT")    //performance track module
+            {
+                try
+                {
+                    Run_Track(labelid);
+                }
+                catch
+                {
+                }
+            }
             else if (labelid.Remove(0, labelid.Length - 2) == "PU")    //performance pausepropertylist module
             {
                 try
@@ -1962,11 +1966,11 @@ namespace MiviVia.ControlModule.Module
                 }
             }
             //relation end connector
-            if (Arrowpropertylist.Find(t => t.labelid == labelid) != null)
+            if (Arrowpropertylist.Find(t => t.tailcorrelationlabelid == labelid) != null)
             {
                 try
                 {
-                    Arrowproperty A_Instance = Arrowpropertylist.Find(t => t.labelid == labelid);
+                    Arrowproperty A_Instance = Arrowpropertylist.Find(t => t.tailcorrelationlabelid == labelid);
 
                     lock (locker_refresh)
                     {
@@ -1996,9 +2000,9 @@ namespace MiviVia.ControlModule.Module
 
                     string getcondition = A_Instance.ConditionsContent;
                     bool iselse = false;
-                    // The else branch is live only if else is ticked and some arrow ends at this
-                    // label.
-                    if (!A_Instance.elsechecked || (A_Instance.elsechecked && Arrowpropertylist.Find(t => t.tiledlabelid == labelid) == null))     //condition judge module
+                    // The else branch is live only if else is ticked and an else arrow leaves
+                    // this arrow's label.
+                    if (!A_Instance.elsechecked || (A_Instance.elsechecked && Arrowpropertylist.Find(t => t.tailcorrelationlabelid == A_Instance.labelid) == null))     //condition judge module
                     {
                         iselse = false;
                     }
@@ -2013,7 +2017,8 @@ namespace MiviVia.ControlModule.Module
                     }
                     // If the condition holds, the next label is the arrow's head, or "" if it has
                     // none. If it fails and else is ticked, the arrow's own label id is returned,
-                    // so this label runs again. If it fails without else, e stays "".
+                    // so the else arrow leaving that label is taken next. If it fails without
+                    // else, e stays "".
                     if (analysiscondition(getcondition, iselse, A_Instance.Checkmes))
                     {
                         if(A_Instance.headcorrelationlabelid != null)e = A_Instance.headcorrelationlabelid;

@@ -8,10 +8,8 @@ using System.Windows.Forms;
 using TcpserverExDll;
 using Math = CSharpGL.Mathf;
 using MiviVia.ControlModule.ModuleProperty;
-using TcpClientDLL;
 using System.Data.OleDb;
 using System.Drawing.Printing;
-using PublicClassDLL;
 using System.Net.Sockets;
 using MiviVia.Data;
 

@@ -30,7 +30,7 @@ namespace MiviVia.ControlModule.Module
                 // Image.FromFile resolves this relative path against the current working directory
                 // and throws if the file is absent. That sends control to the catch block before
                 // the remaining items are configured.
-                Module_Position.Image = Image.FromFile(@"picture\smalllogo\s-position.png");
+                Module_Position.Image = Image.FromFile(@"picture/smalllogo/s-position.png");
                 Module_Position.Size = new System.Drawing.Size(112, 25);
                 Module_Position.Text = "点位";
                 // Every call to this method subscribes the handlers again, so it should run once
@@ -42,7 +42,7 @@ namespace MiviVia.ControlModule.Module
                 Module_Output.Name = "Module_Output";
                 Module_Output.Font = new System.Drawing.Font("微软雅黑", 10F, System.Drawing.FontStyle.Bold);
                 Module_Output.BackColor = WarmTones.DelayOrVarMoudleColor;
-                Module_Output.Image = Image.FromFile(@"picture\smalllogo\s-output.png");
+                Module_Output.Image = Image.FromFile(@"picture/smalllogo/s-output.png");
                 Module_Output.Size = new System.Drawing.Size(112, 25);
                 Module_Output.Text = "输出信号";
                 Module_Output.Click += Module_menu_Click;
@@ -51,7 +51,7 @@ namespace MiviVia.ControlModule.Module
                 Module_Pallet.Name = "Module_Pallet";
                 Module_Pallet.Font = new System.Drawing.Font("微软雅黑", 10F, System.Drawing.FontStyle.Bold);
                 Module_Pallet.BackColor = WarmTones.DelayOrVarMoudleColor;
-                Module_Pallet.Image = Image.FromFile(@"picture\smalllogo\s-pallet.png");
+                Module_Pallet.Image = Image.FromFile(@"picture/smalllogo/s-pallet.png");
                 Module_Pallet.Size = new System.Drawing.Size(112, 25);
                 Module_Pallet.Text = "托盘";
                 Module_Pallet.Click += Module_menu_Click;
@@ -60,7 +60,7 @@ namespace MiviVia.ControlModule.Module
                 Module_EFG.Name = "Modulet_EFG";
                 Module_EFG.Font = new System.Drawing.Font("微软雅黑", 10F, System.Drawing.FontStyle.Bold);
                 Module_EFG.BackColor = WarmTones.DelayOrVarMoudleColor;
-                Module_EFG.Image = Image.FromFile(@"picture\smalllogo\s-efg.png");
+                Module_EFG.Image = Image.FromFile(@"picture/smalllogo/s-efg.png");
                 Module_EFG.Size = new System.Drawing.Size(112, 25);
                 Module_EFG.Text = "电动夹爪";
                 Module_EFG.Click += Module_menu_Click;
@@ -69,7 +69,7 @@ namespace MiviVia.ControlModule.Module
                 Module_DelayorVar.Name = "Module_DelayorVar";
                 Module_DelayorVar.Font = new System.Drawing.Font("微软雅黑", 10F, System.Drawing.FontStyle.Bold);
                 Module_DelayorVar.BackColor = WarmTones.DelayOrVarMoudleColor;
-                Module_DelayorVar.Image = Image.FromFile(@"picture\smalllogo\s-delayorvar.png");
+                Module_DelayorVar.Image = Image.FromFile(@"picture/smalllogo/s-delayorvar.png");
                 Module_DelayorVar.Size = new System.Drawing.Size(112, 25);
                 Module_DelayorVar.Text = "延时或赋值";
                 Module_DelayorVar.Click += Module_menu_Click;
@@ -78,7 +78,7 @@ namespace MiviVia.ControlModule.Module
                 Module_Client.Name = "Module_Client";
                 Module_Client.Font = new System.Drawing.Font("微软雅黑", 10F, System.Drawing.FontStyle.Bold);
                 Module_Client.BackColor = WarmTones.DelayOrVarMoudleColor;
-                Module_Client.Image = Image.FromFile(@"picture\smalllogo\s-client.png");
+                Module_Client.Image = Image.FromFile(@"picture/smalllogo/s-client.png");
                 Module_Client.Size = new System.Drawing.Size(112, 22);
                 Module_Client.Text = "客户端";
                 Module_Client.Click += Module_menu_Click;
@@ -87,7 +87,7 @@ namespace MiviVia.ControlModule.Module
                 Module_Recombine.Name = "Module_Recombine";
                 Module_Recombine.Font = new System.Drawing.Font("微软雅黑", 10F, System.Drawing.FontStyle.Bold);
                 Module_Recombine.BackColor = WarmTones.DelayOrVarMoudleColor;
-                Module_Recombine.Image = Image.FromFile(@"picture\smalllogo\s-subprocess.png");
+                Module_Recombine.Image = Image.FromFile(@"picture/smalllogo/s-subprocess.png");
                 Module_Recombine.Size = new System.Drawing.Size(112, 25);
                 Module_Recombine.Text = "复  合";
                 Module_Recombine.Click += Module_menu_Click;
@@ -96,7 +96,7 @@ namespace MiviVia.ControlModule.Module
                 Module_Reset.Name = "Module_Reset";
                 Module_Reset.Font = new System.Drawing.Font("微软雅黑", 10F, System.Drawing.FontStyle.Bold);
                 Module_Reset.BackColor = WarmTones.DelayOrVarMoudleColor;
-                Module_Reset.Image = Image.FromFile(@"picture\smalllogo\s-reset.png");
+                Module_Reset.Image = Image.FromFile(@"picture/smalllogo/s-reset.png");
                 Module_Reset.Size = new System.Drawing.Size(112, 25);
                 Module_Reset.Text = "复  位";
                 Module_Reset.Click += Module_menu_Click;
@@ -105,7 +105,7 @@ namespace MiviVia.ControlModule.Module
                 Module_SerialPort.Name = "Module_SerialPort";
                 Module_SerialPort.Font = new System.Drawing.Font("微软雅黑", 10F, System.Drawing.FontStyle.Bold);
                 Module_SerialPort.BackColor = WarmTones.DelayOrVarMoudleColor;
-                Module_SerialPort.Image = Image.FromFile(@"picture\smalllogo\s-serialport.png");
+                Module_SerialPort.Image = Image.FromFile(@"picture/smalllogo/s-serialport.png");
                 Module_SerialPort.Size = new System.Drawing.Size(112, 25);
                 Module_SerialPort.Text = "串  口";
                 Module_SerialPort.Click += Module_menu_Click;
@@ -114,7 +114,7 @@ namespace MiviVia.ControlModule.Module
                 Module_PythonScript.Name = "Module_PythonScript";
                 Module_PythonScript.Font = new System.Drawing.Font("微软雅黑", 10F, System.Drawing.FontStyle.Bold);
                 Module_PythonScript.BackColor = WarmTones.DelayOrVarMoudleColor;
-                Module_PythonScript.Image = Image.FromFile(@"picture\smalllogo\s-pythonscript.png");
+                Module_PythonScript.Image = Image.FromFile(@"picture/smalllogo/s-pythonscript.png");
                 Module_PythonScript.Size = new System.Drawing.Size(112, 25);
                 Module_PythonScript.Text = "脚  本";
                 Module_PythonScript.Click += Module_menu_Click;
@@ -123,7 +123,7 @@ namespace MiviVia.ControlModule.Module
                 Module_Pause.Name = "Module_Pause";
                 Module_Pause.Font = new System.Drawing.Font("微软雅黑", 10F, System.Drawing.FontStyle.Bold);
                 Module_Pause.BackColor = WarmTones.DelayOrVarMoudleColor;
-                Module_Pause.Image = Image.FromFile(@"picture\smalllogo\s-pause.png");
+                Module_Pause.Image = Image.FromFile(@"picture/smalllogo/s-pause.png");
                 Module_Pause.Size = new System.Drawing.Size(112, 25);
                 Module_Pause.Text = "暂停流程";
                 Module_Pause.Click += Module_menu_Click;

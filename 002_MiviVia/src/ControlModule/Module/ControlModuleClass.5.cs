@@ -1,4 +1,3 @@
-using ClassLibrary_ControlBean;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -931,7 +930,7 @@ namespace MiviVia.ControlModule.Module
             // The relative path is resolved against the process working directory, not the
             // executable folder. A missing file throws FileNotFoundException and stops the rest of
             // this method. Image.FromFile keeps the file open for as long as the image lives.
-            this.panel_DataGridView_P_Operation.BackgroundImage = System.Drawing.Image.FromFile("picture\\oper\\Operation-03.png");
+            this.panel_DataGridView_P_Operation.BackgroundImage = System.Drawing.Image.FromFile("picture/oper/Operation-03.png");
             this.panel_DataGridView_P_Operation.Controls.Clear();
             this.panel_DataGridView_P_Operation.Controls.Add(robotControl);
             // The operation panel sits 550 pixels from the right edge. The point grid panel is W -

@@ -1,5 +1,4 @@
 using MiviVia.ControlModule.ModuleProperty;
-using MiviVia.ControlModule.Window;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

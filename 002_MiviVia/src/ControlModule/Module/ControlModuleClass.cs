@@ -2,9 +2,7 @@ using ControlBeanExDll;
 using MiviVia;
 using MiviVia.Baseclass;
 using MiviVia.ControlModule.ExIOCard;
-using MiviVia.ControlModule.GraphicTransformation;
 using MiviVia.ControlModule.ModuleProperty;
-using MiviVia.Global;
 using MiviVia.UI;
 using MiviVia.ControlModule.Module;
 using Microsoft.Win32;
@@ -19,12 +17,9 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using ClassLibrary_ControlBean;
 using System.Timers;
 using MiviVia.ControlModule.MyControl;
 using System.Net.NetworkInformation;
-using NPOI.XSSF.UserModel;
-using MiviVia.ControlModule.Global;
 
 namespace MiviVia.ControlModule.Module
 {
@@ -461,7 +456,7 @@ namespace MiviVia.ControlModule.Module
                         || (Process_thread.ThreadState == ThreadState.WaitSleepJoin))
                     {
                         adortProcess_Thread();
-                        btn_start.Invoke((Action)delegate { btn_start.BackgroundImage = Image.FromFile("picture\\pause.png"); });
+                        btn_start.Invoke((Action)delegate { btn_start.BackgroundImage = Image.FromFile("picture/pause.png"); });
                         TabControl_Data.Invoke((Action)delegate { TabControl_Data.SelectedIndex = 0; });
                         // The grids are only locked when the data tab holds exactly five pages;
                         // with any other count they stay editable while the program runs.
@@ -513,7 +508,7 @@ namespace MiviVia.ControlModule.Module
                             // stops motion before suspending the thread.
                             robot.resume_move();
                             Process_thread.Resume();
-                            btn_start.Invoke((Action)delegate { btn_start.BackgroundImage = Image.FromFile("picture\\pause.png"); });
+                            btn_start.Invoke((Action)delegate { btn_start.BackgroundImage = Image.FromFile("picture/pause.png"); });
                             print_log((string)MyHashMessageText["Continue"]);
                         }
                         catch
@@ -542,7 +537,7 @@ namespace MiviVia.ControlModule.Module
                                 runsate = true;
                                 robot.pause_move();
                                 Process_thread.Suspend();
-                                btn_start.Invoke((Action)delegate { btn_start.BackgroundImage = Image.FromFile("picture\\start-other.png"); });
+                                btn_start.Invoke((Action)delegate { btn_start.BackgroundImage = Image.FromFile("picture/start-other.png"); });
                                 print_log((string)MyHashMessageText["Pause"]);
                             }
                         }
@@ -564,7 +559,7 @@ namespace MiviVia.ControlModule.Module
                     if (ResetLogicpropertylist.Count <= 0) return;
 
                     adortProcess_Thread();
-                    btn_start.Invoke((Action)delegate { btn_start.BackgroundImage = Image.FromFile("picture\\pause.png"); });
+                    btn_start.Invoke((Action)delegate { btn_start.BackgroundImage = Image.FromFile("picture/pause.png"); });
                     TabControl_Data.Invoke((Action)delegate { TabControl_Data.SelectedIndex = 0; });
                     if (TabControl_Data.Controls.Count == 5)
                     {
@@ -632,7 +627,7 @@ namespace MiviVia.ControlModule.Module
                         t.Close();
                     btn_start.Invoke((Action)delegate
                     {
-                        btn_start.BackgroundImage = Image.FromFile("picture\\start.png");
+                        btn_start.BackgroundImage = Image.FromFile("picture/start.png");
                         btn_start.Enabled = true;
                     });
                     btn_end.Invoke((Action)delegate { btn_end.Enabled = true; });

@@ -39,7 +39,7 @@ namespace MiviVia.ControlModule.ModuleProperty
         private Point _loction;
         private bool _iscreateArrow = false;
         private string _PalletStartID = "0";
-        private string _PalletOutputName =MultiLanguage.LoadSingle("Modules","Output",MultiLanguage.DefaultLanguage);
+        private string _PalletOutputName =MultiLanguage.LoadSingle("Modules","Output",MultiLanguage.GetDefaultLanguage());
         private string _PalletOutputContent = "";
         private int _Delay = 500;
         private float _upratio = 100;

@@ -58,6 +58,8 @@ namespace MiviVia.ControlModule.MyControl
                 winGLCanvas1.MouseDown += winGLCanvas1_MouseDown;
                 winGLCanvas1.MouseUp += winGLCanvas1_MouseUp;
                 this.controlmodule = parent;
+                // The parts follow the arm every 50 ms.
+                threadTimer = new System.Threading.Timer(FollowRobot, null, 0, 50);
 
                 // Enabled on mouse down and disabled on mouse up, so position reports exist only
                 // during a press.
@@ -343,6 +345,26 @@ namespace MiviVia.ControlModule.MyControl
                             break;
                     }
                 }
+            }
+        }
+
+        /// <summary>
+        /// threadTimer's callback on a thread-pool thread: hands the arm's state to the handlers
+        /// below in HandleShaderEvent's order z, R, Angle1, Angle2.
+        /// </summary>
+        private void FollowRobot(object state)
+        {
+            try
+            {
+                var robot = controlmodule?.robot;
+                if (robot == null)
+                    return;
+                robot.get_scara_param();
+                HandShaderEventInit(robot.initial_finish ? "1" : "0");
+                HandleShaderEvent(robot.z + "," + robot.rotation + "," + robot.angle1 + "," + robot.angle2);
+            }
+            catch (Exception)
+            {
             }
         }
 

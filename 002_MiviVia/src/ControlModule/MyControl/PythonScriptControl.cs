@@ -6,8 +6,6 @@ using System.Security.Permissions;
 using System.Text;
 using System.Windows.Forms;
 using MiviVia.Baseclass;
-using MiviVia.ConfigClass;
-using MiviVia.ConfigParameter;
 using MiviVia.ControlModule.Module;
 using MiviVia.FileHelp;
 using Microsoft.Win32;
@@ -32,7 +30,7 @@ namespace MiviVia.ControlModule.MyControl
             // Exposes this control's public methods, such as ShowMessage, to page script through
             // window.external; this needs the class-level ComVisible(true).
             PythonEditer.ObjectForScripting = (object)this;
-            Uri url = new Uri(AppDomain.CurrentDomain.BaseDirectory + "html\\PythonEditer.html");
+            Uri url = new Uri(AppDomain.CurrentDomain.BaseDirectory + "html/PythonEditer.html");
             PythonEditer.Url = url;
             Realtimecoordinates.Width = 1000;
             parent = Parent;

@@ -246,17 +246,17 @@ namespace MiviVia.ControlModule.MyControl
 	                MyButton.FlatStyle = FlatStyle.Popup;//修改按钮的样式和行为 
 	            } 
 	        }
-			backgroundImage(Btn_X_Plus,"picture\\oper\\Operation-26.png");
-			backgroundImage(Btn_Y_Plus,"picture\\oper\\Operation-24.png");
-			backgroundImage(Btn_Z_Plus,"picture\\oper\\Operation-12.png");
-			backgroundImage(Btn_R_Plus,"picture\\oper\\Operation-04.png");
-			backgroundImage(Btn_X_minus,"picture\\oper\\Operation-27.png");
-			backgroundImage(Btn_Y_minus,"picture\\oper\\Operation-25.png");
-			backgroundImage(Btn_Z_minus,"picture\\oper\\Operation-14.png");
-			backgroundImage(Btn_R_minus,"picture\\oper\\Operation-10.png");
-			backgroundImage(Btn_EFG,"picture\\oper\\Operation-18.png");
-			backgroundImage(Btn_JointHome,"picture\\oper\\Operation-15.png");
-			backgroundImage(Btn_change_attitude,"picture\\oper\\Operation-06.png");
+			backgroundImage(Btn_X_Plus,"picture/oper/Operation-26.png");
+			backgroundImage(Btn_Y_Plus,"picture/oper/Operation-24.png");
+			backgroundImage(Btn_Z_Plus,"picture/oper/Operation-12.png");
+			backgroundImage(Btn_R_Plus,"picture/oper/Operation-04.png");
+			backgroundImage(Btn_X_minus,"picture/oper/Operation-27.png");
+			backgroundImage(Btn_Y_minus,"picture/oper/Operation-25.png");
+			backgroundImage(Btn_Z_minus,"picture/oper/Operation-14.png");
+			backgroundImage(Btn_R_minus,"picture/oper/Operation-10.png");
+			backgroundImage(Btn_EFG,"picture/oper/Operation-18.png");
+			backgroundImage(Btn_JointHome,"picture/oper/Operation-15.png");
+			backgroundImage(Btn_change_attitude,"picture/oper/Operation-06.png");
 			// 设定定时器  
 			t = new System.Timers.Timer(50);
 			t.Elapsed +=new System.Timers.ElapsedEventHandler(timeout);//委托 
@@ -301,67 +301,67 @@ namespace MiviVia.ControlModule.MyControl
 			{
 				// On hover the button gets a second image. MouseLeave restores the image set in
 				// Load.
-				backgroundImage(Btn_X_Plus,"picture\\oper\\Operation-20.png");
+				backgroundImage(Btn_X_Plus,"picture/oper/Operation-20.png");
 				tip_str= (string)parent.MyHashText["Btn_X_Plus"];
 				ttpSettings.SetToolTip(Btn_X_Plus, tip_str); //设置提示按钮和提示内容
 			}
 			else if(bt==Btn_Y_Plus)
 			{
-				backgroundImage(Btn_Y_Plus,"picture\\oper\\Operation-23.png");
+				backgroundImage(Btn_Y_Plus,"picture/oper/Operation-23.png");
 				tip_str=(string)parent.MyHashText["Btn_Y_Plus"];
 				ttpSettings.SetToolTip(Btn_Y_Plus, tip_str); //设置提示按钮和提示内容
 			}
 			else if(bt==Btn_Z_Plus)
 			{
-				backgroundImage(Btn_Z_Plus,"picture\\oper\\Operation-13.png");
+				backgroundImage(Btn_Z_Plus,"picture/oper/Operation-13.png");
 				tip_str=(string)parent.MyHashText["Btn_Z_Plus"];
 				ttpSettings.SetToolTip(Btn_Z_Plus, tip_str); //设置提示按钮和提示内容
 			}
 			else if(bt==Btn_R_Plus)
 			{
-				backgroundImage(Btn_R_Plus,"picture\\oper\\Operation-05.png");
+				backgroundImage(Btn_R_Plus,"picture/oper/Operation-05.png");
 				tip_str=(string)parent.MyHashText["Btn_R_Plus"];
 				ttpSettings.SetToolTip(Btn_R_Plus, tip_str); //设置提示按钮和提示内容
 			}
 			else if(bt==Btn_X_minus)
 			{
-				backgroundImage(Btn_X_minus,"picture\\oper\\Operation-21.png");
+				backgroundImage(Btn_X_minus,"picture/oper/Operation-21.png");
 				tip_str=(string)parent.MyHashText["Btn_X_minus"];
 				ttpSettings.SetToolTip(Btn_X_minus, tip_str); //设置提示按钮和提示内容
 			}
 			else if(bt==Btn_Y_minus)
 			{
-				backgroundImage(Btn_Y_minus,"picture\\oper\\Operation-22.png");
+				backgroundImage(Btn_Y_minus,"picture/oper/Operation-22.png");
 				tip_str=(string)parent.MyHashText["Btn_Y_minus"];
 				ttpSettings.SetToolTip(Btn_Y_minus, tip_str); //设置提示按钮和提示内容
 			}
 			else if(bt==Btn_Z_minus)
 			{
-				backgroundImage(Btn_Z_minus,"picture\\oper\\Operation-16.png");
+				backgroundImage(Btn_Z_minus,"picture/oper/Operation-16.png");
 				tip_str=(string)parent.MyHashText["Btn_Z_minus"];
 				ttpSettings.SetToolTip(Btn_Z_minus, tip_str); //设置提示按钮和提示内容
 			}
 			else if(bt==Btn_R_minus)
 			{
-				backgroundImage(Btn_R_minus,"picture\\oper\\Operation-11.png");
+				backgroundImage(Btn_R_minus,"picture/oper/Operation-11.png");
 				tip_str=(string)parent.MyHashText["Btn_R_minus"];
 				ttpSettings.SetToolTip(Btn_R_minus, tip_str); //设置提示按钮和提示内容
 			}
 			else if(bt==Btn_change_attitude)
 			{
-				backgroundImage(Btn_change_attitude,"picture\\oper\\Operation-07.png");
+				backgroundImage(Btn_change_attitude,"picture/oper/Operation-07.png");
 				tip_str=(string)parent.MyHashText["Btn_change_attitude"];
 				ttpSettings.SetToolTip(Btn_change_attitude, tip_str); //设置提示按钮和提示内容
 			}
 			else if(bt==Btn_EFG)
 			{
-				backgroundImage(Btn_EFG,"picture\\oper\\Operation-19.png");
+				backgroundImage(Btn_EFG,"picture/oper/Operation-19.png");
 				tip_str=(string)parent.MyHashText["Btn_EFG"];
 				ttpSettings.SetToolTip(Btn_EFG, tip_str); //设置提示按钮和提示内容
 			}
 			else if(bt==Btn_JointHome)
 			{
-				backgroundImage(Btn_JointHome,"picture\\oper\\Operation-17.png");
+				backgroundImage(Btn_JointHome,"picture/oper/Operation-17.png");
 				tip_str=(string)parent.MyHashText["Btn_JointHome"];
 				ttpSettings.SetToolTip(Btn_JointHome, tip_str); //设置提示按钮和提示内容  
 			}
@@ -372,17 +372,17 @@ namespace MiviVia.ControlModule.MyControl
 			if (bt==null) return;
 			// These paths must stay the same as those set in Load, or a button changes its look
 			// after the first hover.
-			if(bt==Btn_X_Plus)backgroundImage(Btn_X_Plus,"picture\\oper\\Operation-26.png");
-			else if(bt==Btn_Y_Plus)backgroundImage(Btn_Y_Plus,"picture\\oper\\Operation-24.png");
-			else if(bt==Btn_Z_Plus)backgroundImage(Btn_Z_Plus,"picture\\oper\\Operation-12.png");
-			else if(bt==Btn_R_Plus)backgroundImage(Btn_R_Plus,"picture\\oper\\Operation-04.png");
-			else if(bt==Btn_X_minus)backgroundImage(Btn_X_minus,"picture\\oper\\Operation-27.png");
-			else if(bt==Btn_Y_minus)backgroundImage(Btn_Y_minus,"picture\\oper\\Operation-25.png");
-			else if(bt==Btn_Z_minus)backgroundImage(Btn_Z_minus,"picture\\oper\\Operation-14.png");
-			else if(bt==Btn_R_minus)backgroundImage(Btn_R_minus,"picture\\oper\\Operation-10.png");
-			else if(bt==Btn_change_attitude)backgroundImage(Btn_change_attitude,"picture\\oper\\Operation-06.png");
-			else if(bt==Btn_EFG)backgroundImage(Btn_EFG,"picture\\oper\\Operation-18.png");
-			else if(bt==Btn_JointHome)backgroundImage(Btn_JointHome,"picture\\oper\\Operation-15.png");
+			if(bt==Btn_X_Plus)backgroundImage(Btn_X_Plus,"picture/oper/Operation-26.png");
+			else if(bt==Btn_Y_Plus)backgroundImage(Btn_Y_Plus,"picture/oper/Operation-24.png");
+			else if(bt==Btn_Z_Plus)backgroundImage(Btn_Z_Plus,"picture/oper/Operation-12.png");
+			else if(bt==Btn_R_Plus)backgroundImage(Btn_R_Plus,"picture/oper/Operation-04.png");
+			else if(bt==Btn_X_minus)backgroundImage(Btn_X_minus,"picture/oper/Operation-27.png");
+			else if(bt==Btn_Y_minus)backgroundImage(Btn_Y_minus,"picture/oper/Operation-25.png");
+			else if(bt==Btn_Z_minus)backgroundImage(Btn_Z_minus,"picture/oper/Operation-14.png");
+			else if(bt==Btn_R_minus)backgroundImage(Btn_R_minus,"picture/oper/Operation-10.png");
+			else if(bt==Btn_change_attitude)backgroundImage(Btn_change_attitude,"picture/oper/Operation-06.png");
+			else if(bt==Btn_EFG)backgroundImage(Btn_EFG,"picture/oper/Operation-18.png");
+			else if(bt==Btn_JointHome)backgroundImage(Btn_JointHome,"picture/oper/Operation-15.png");
 		}
 		void Control_MouseEnter(object sender, EventArgs e)
 		{
