@@ -1,5 +1,6 @@
 // Stand-in for the robot arm's SDK (ControlBeanExDll / TcpserverExDll). It drives no arm: each
-// arm id is simulated in memory, with the members the program calls and nothing more.
+// arm id is simulated in memory, with the members the program calls, plus set_digital_in and
+// set_collision, through which a test sets the arm's inputs and collision signal.
 // The arm is a four-axis SCARA with two links of L1 = 200 mm and L2 = 200 mm in the XY plane,
 // z straight up, and r the tool rotation. Angles are in degrees; angle1 is measured from the
 // x axis, angle2 from the direction of the first link. Hand (lr) 1 is the right-handed elbow,
@@ -44,7 +45,7 @@ namespace ControlBeanExDll
         private readonly int[] digital_out = new int[DIGITAL_COUNT];
         private readonly Dictionary<int, bool> eeprom = new Dictionary<int, bool>();
 
-        public ControlBeanEx(int id)
+        internal ControlBeanEx(int id)
         {
             robotID = id;
             // Starts right-handed with the links at a right angle: angle1 0, angle2 90, at (200, 200).

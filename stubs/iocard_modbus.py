@@ -75,7 +75,10 @@ async def serve(args):
     for sig in (signal.SIGTERM, signal.SIGINT):
         loop.add_signal_handler(sig, stop.set)
     task = asyncio.create_task(server.serve_forever())
-    await server.serving
+    # serve_forever fails at once when the port cannot be bound; serving is set once it listens.
+    await asyncio.wait({task, server.serving}, return_when=asyncio.FIRST_COMPLETED)
+    if task.done():
+        task.result()
     print("IO card stand-in on 127.0.0.1:%d, unit %d" % (args.port, args.unit), flush=True)
     await stop.wait()
     await server.shutdown()
@@ -93,7 +96,8 @@ def main():
     parser.add_argument("--inputs", help="discrete inputs, channel 0 first, e.g. 1,0,1")
     parser.add_argument("--inputs-file", help="file holding the inputs, read at every read")
     args = parser.parse_args()
-    logging.basicConfig(level=logging.ERROR)
+    # pymodbus logs every closed connection and refused address as an error; keep it quiet.
+    logging.getLogger("pymodbus").setLevel(logging.CRITICAL)
     asyncio.run(serve(args))
     return 0
 

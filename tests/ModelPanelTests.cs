@@ -23,12 +23,17 @@ namespace Tests
             robot.get_scara_param();
 
             var panel = new ModelPanel(module);
-            Thread.Sleep(500); // threadTimer hands the arm to the parts every 50 ms
             string report = null;
             panel.NotifyEventShaderChange += s => report = s;
-            panel.timeout(null, null); // reads the parts back: "z,R,Angle1,Angle2,code,delta"
-
-            string[] v = report.Split(',');
+            string[] v = null;
+            // threadTimer hands the arm to the parts every 50 ms; timeout reads them back as
+            // "z,R,Angle1,Angle2,code,delta". Other tests may keep the thread pool busy for a while.
+            for (int i = 0; i < 100 && (v == null || Math.Abs(Convert.ToSingle(v[0]) - robot.z) > 0.01); i++)
+            {
+                Thread.Sleep(100);
+                panel.timeout(null, null);
+                v = report?.Split(',');
+            }
             Assert.Equal(robot.z, Convert.ToSingle(v[0]), 0.01);
             Assert.Equal(robot.rotation, Convert.ToSingle(v[1]), 0.01);
             Assert.Equal(robot.angle1, Convert.ToSingle(v[2]), 0.01);

@@ -394,9 +394,11 @@ namespace MiviVia.Lang
             {
                 foreach (ToolStripItem item in controls)
                 {
-                    // The dropdown is only translated when its own name has a text entry.
+                    // The dropdown and its entries are only translated when its own name has a
+                    // text entry.
                     if (hashText.Contains(item.Name))
                     {
+                        item.Text = (string)hashText[item.Name];
                         if (item.Name == "toolStripDropDownButton_tool")
                         {
                             ToolStripDropDownButton dropDownButton = (ToolStripDropDownButton)item;

@@ -55,7 +55,9 @@ namespace MiviVia.UI
             // The path is relative, so it resolves against the process's current directory.
             // Image.FromFile keeps the file open while the image is alive.
             Image image = Image.FromFile(Path);
-            Bitmap bitmap = new Bitmap(image, image.Width, image.Height);
+            // Stretched to the control, which InitializeComponent scaled to this system's font, so
+            // the shape still holds the controls where that font differs from the designer's.
+            Bitmap bitmap = new Bitmap(image, obj.ClientSize.Width, obj.ClientSize.Height);
             // Shapes the control to the bitmap.
             MiviVia.ControlModule.MyControl.BitmapRegion.CreateControlRegion(obj, bitmap);
         }
@@ -397,6 +399,8 @@ namespace MiviVia.UI
             tabpage.Text = Cms.processName;
             tabpage.UseVisualStyleBackColor = true;
             MiviVia.ControlModule.Module.ControlModuleClass cm = new MiviVia.ControlModule.Module.ControlModuleClass(tabpage);
+            cm.ControlModuleid = Cms.ControlModuleid;
+            cm.processName = Cms.processName;
             cm.HDIlist = Cms.DIList;
             cm.HDOlist = Cms.DOList;
             cm.Hintlist = Cms.IntList;

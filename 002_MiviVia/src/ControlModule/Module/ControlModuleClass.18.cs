@@ -613,6 +613,8 @@ namespace MiviVia.ControlModule.Module
             // fires during loading, whenever the stored setting has the card enabled.
             if (StartorEndpropertylist[0].Extendcardenble)
             {
+                tcp517f.IP = StartorEndpropertylist[0].ExtendcardIP;
+                tcp517f.PORT = StartorEndpropertylist[0].ExtendcardPort;
                 Action actDownloadfile = new Action(tcp517fclentinit);
                 IAsyncResult result = actDownloadfile.BeginInvoke(CallBackTCP, null);
             }

@@ -305,9 +305,9 @@ namespace MiviVia.ControlModule.Module
             if (!propertyrefrushlocker) return;
             Trackpropertylist[index].Name = Tracktype.Text;
             // The file name is the combo text itself, under the application folder.
-            if (File.Exists(AppDomain.CurrentDomain.BaseDirectory + "track\\" + Tracktype.Text))
+            if (File.Exists(AppDomain.CurrentDomain.BaseDirectory + "track/" + Tracktype.Text))
             {
-                string mytext = LoadParameter(AppDomain.CurrentDomain.BaseDirectory + "track\\" + Tracktype.Text);
+                string mytext = LoadParameter(AppDomain.CurrentDomain.BaseDirectory + "track/" + Tracktype.Text);
                 Track jsonObj = JsonConvert.DeserializeObject<Track>(mytext);
 
                 // Setting these numeric controls may raise Trackproperty_TextChanged, which copies

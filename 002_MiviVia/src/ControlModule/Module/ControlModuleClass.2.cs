@@ -1540,14 +1540,14 @@ namespace MiviVia.ControlModule.Module
                         //analysis content
                         string[] parameters = RL_Instance.ResetLogicContent.Split(';');
                         Dictionary<string, Position> result = new Dictionary<string, Position>();
-                        // Entries are recombination ids, each ended by ';'. The loop stops one
+                        // Entries are sub-process names, each ended by ';'. The loop stops one
                         // short to skip the empty piece after the last ';'.
                         for (int i = 0; i < parameters.Length - 1; i++)   //remove ""  n-1
                         {
-                            string Recombineid = ((Recombinationproperty)(Recombinationpropertylist.Find(t => t.id == parameters[i]))).id;
-                            // The subprocess start label is the prefix of the id before '-', plus
-                            // "-Sta".
-                            string result_rc = StartorEndpropertylist.Find(t => t.id == Recombineid.Split('-')[0] + "-Sta").Startid;
+                            string Recombineid = ((Recombinationproperty)(Recombinationpropertylist.Find(t => t.Name == parameters[i]))).id;
+                            // The subprocess start is found by the sub-process block's id, the
+                            // prefix of the id before '-'.
+                            string result_rc = StartorEndpropertylist.Find(t => t.id == Recombineid.Split('-')[0]).Startid;
                             do
                             {
                                 // Follows the arrows from the start and collects every point label

@@ -546,7 +546,7 @@ namespace MiviVia.ControlModule.Module
                 // Stop-bit text is handled the same way below.
                 switch (SerialPortParity.Text)
                 {
-                    case "EVEN":
+                    case "Even":
                         Serialpropertylist[index].SerialPortParity = System.IO.Ports.Parity.Even;
                         break;
                     case "Mark":
@@ -723,7 +723,7 @@ namespace MiviVia.ControlModule.Module
             Tracktype.Items.Clear();
             // Track files are listed from the "track" folder under the application directory.
             // GetFiles throws DirectoryNotFoundException if that folder is absent.
-            DirectoryInfo folder = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory+"track\\");
+            DirectoryInfo folder = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory+"track/");
             FileInfo[] files = folder.GetFiles();
             foreach (FileInfo f in files)
                 Tracktype.Items.Add(f.Name);

@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -51,11 +50,13 @@ namespace MiviVia.ControlModule.Module
             this.TabPage_Log.Controls.Add(this.Panel_3D);
             this.Panel_3D.BringToFront();
 
-            // Every process has a start and an end block on the main canvas; the start/end
-            // record also holds the process settings (speed, safe area, servers).
+            // Every process has a start and an end block on the main canvas, in the middle of
+            // its visible part; the start/end record also holds the process settings (speed,
+            // safe area, servers).
             StartorEndproperty startorEnd = new StartorEndproperty();
-            startorEnd.StartLoction = new Point(this.DrawPanel.Width / 2 - 32, 10);
-            startorEnd.EndLoction = new Point(this.DrawPanel.Width / 2 - 32, this.DrawPanel.Height - 50);
+            int x = this.BackDrawPanel.Width / 2 - 32;
+            startorEnd.StartLoction = new Point(x, 20);
+            startorEnd.EndLoction = new Point(x, Math.Min(this.BackDrawPanel.Height, this.DrawPanel.Height) - 80);
             this.StartorEndModule(startorEnd, "StartorEnd", "", false);
 
             // There is no log-in, so the tab opens in the administrator view: the canvas can be
@@ -280,21 +281,28 @@ namespace MiviVia.ControlModule.Module
                 LogQ.Enqueue(line);
             }
             writefilelog();
-            if (Runlogtext.IsHandleCreated)
+            try
             {
-                Runlogtext.BeginInvoke(new Action(() =>
+                if (Runlogtext.IsHandleCreated)
                 {
-                    Runlogtext.AppendText(line + "\n");
-                    Runlogtext.ScrollToCaret();
-                }));
-            }
-            else
-            {
-                // Before the page is shown the text is only kept, without touching a window.
-                lock (locker_log)
-                {
-                    Runlogtext.Text += line + "\n";
+                    Runlogtext.BeginInvoke(new Action(() =>
+                    {
+                        Runlogtext.AppendText(line + "\n");
+                        Runlogtext.ScrollToCaret();
+                    }));
                 }
+                else
+                {
+                    // Before the page is shown the text is only kept, without touching a window.
+                    lock (locker_log)
+                    {
+                        Runlogtext.Text += line + "\n";
+                    }
+                }
+            }
+            catch (InvalidOperationException)
+            {
+                // The tab was closed while a thread still logged; the line is in the file.
             }
         }
 
@@ -450,7 +458,14 @@ namespace MiviVia.ControlModule.Module
         {
             if (DataGridView_Var.InvokeRequired)
             {
-                DataGridView_Var.BeginInvoke(new Action(Refresh_PublicForWatch));
+                try
+                {
+                    DataGridView_Var.BeginInvoke(new Action(Refresh_PublicForWatch));
+                }
+                catch (InvalidOperationException)
+                {
+                    // The tab was closed while the run or the server still worked.
+                }
                 return;
             }
             try

@@ -97,7 +97,6 @@ namespace MiviVia.ControlModule.Module
         /// </summary>
         private void StartProcess(bool debug)
         {
-            adortProcess_Thread();
             Reset_Flag = false;
             DebugState = debug;
             myResetEvent.Reset();
@@ -105,10 +104,11 @@ namespace MiviVia.ControlModule.Module
             ResetBackColor();
             LoadData();
             print_log((string)MyHashMessageText["ClearColor"]);
+            // Set before the thread starts, so a run that ends at once leaves it false.
+            runsate = true;
             Process_thread = new Thread(new ThreadStart(process));
             Process_thread.Start();
             print_log((string)MyHashMessageText["Run"]);
-            runsate = true;
         }
 
         /// <summary>

@@ -182,6 +182,8 @@ namespace MiviVia.ControlModule.Module
             try
             {
                 tcp517f = new TCP517F();
+                tcp517f.IP = StartorEndpropertylist[0].ExtendcardIP;
+                tcp517f.PORT = StartorEndpropertylist[0].ExtendcardPort;
 
                 if (StartorEndpropertylist[0].Extendcardenble)
                 {

@@ -37,6 +37,12 @@ namespace MiviVia.ControlModule.ModuleProperty
 
         public string Name { get { return _Name; } set { _Name = value; } }
         private string _Name = MultiLanguage.LoadSingle("Modules", "Arrow", MultiLanguage.GetDefaultLanguage());
+
+        /// <summary>
+        /// Id of the block that is coloured while this one runs: the block itself, or for a step
+        /// of a sub-process ("parent-child") the sub-process block.
+        /// </summary>
+        public string fatherlabelname { get { return labelid.Split('-')[0]; } }
         /// <summary>
         /// 箭头条件
         /// </summary>

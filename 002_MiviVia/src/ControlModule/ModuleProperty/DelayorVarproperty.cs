@@ -11,6 +11,12 @@ namespace MiviVia.ControlModule.ModuleProperty
         public string Name { get { return _Name; } set { _Name = value; } }
         private string _Name = MultiLanguage.LoadSingle("Modules", "DelayorVar", MultiLanguage.GetDefaultLanguage());
 
+        /// <summary>
+        /// Id of the block that is coloured while this one runs: the block itself, or for a step
+        /// of a sub-process ("parent-child") the sub-process block.
+        /// </summary>
+        public string fatherlabelname { get { return id.Split('-')[0]; } }
+
         public bool iscreateArrow { get { return _iscreateArrow; } set { _iscreateArrow = value; } }
         private bool _iscreateArrow = false;
 

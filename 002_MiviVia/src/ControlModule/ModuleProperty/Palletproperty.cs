@@ -148,6 +148,11 @@ namespace MiviVia.ControlModule.ModuleProperty
             set { _Name = value; }
             get { return _Name; }
         }
+        /// <summary>
+        /// Id of the block that is coloured while this one runs: the block itself, or for a step
+        /// of a sub-process ("parent-child") the sub-process block.
+        /// </summary>
+        public string fatherlabelname { get { return id.Split('-')[0]; } }
         public string RedressName
         {
             set { _RedressName = value; }

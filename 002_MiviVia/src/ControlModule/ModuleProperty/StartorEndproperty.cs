@@ -65,6 +65,11 @@ namespace MiviVia.ControlModule.ModuleProperty
         private Point _startloction;
         private Point _endloction;
         /// <summary>
+        /// The id the run finds a process's start and end by: the sub-process block's id for
+        /// the start and end inside a sub-process ("parent-child"), else the start's own id.
+        /// </summary>
+        public string id { get { return (Startid ?? "").Split('-')[0]; } }
+        /// <summary>
         /// 起点名字
         /// </summary>
         public string Startid

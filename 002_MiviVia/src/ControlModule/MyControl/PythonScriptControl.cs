@@ -395,7 +395,7 @@ namespace MiviVia.ControlModule.MyControl
         {
             // E.g. ID "s1" gives <base>\python\project\s1\s1.py. The folder must already exist;
             // FileMode.Create overwrites an existing file.
-            String pypath = AppDomain.CurrentDomain.BaseDirectory + "python\\project\\" + ID + "\\" + ID + ".py";
+            String pypath = AppDomain.CurrentDomain.BaseDirectory + "python/project/" + ID + "/" + ID + ".py";
             //创建py文件
             FileStream fs = new FileStream(pypath, FileMode.Create);
             //写入
@@ -453,14 +453,14 @@ namespace MiviVia.ControlModule.MyControl
                 UpdateMainCode(PythonEditerReadCode());
                 // Path bytes are in the system ANSI code page; fixed pins the array so the pointer
                 // stays valid during the native call.
-                byte[] data = Encoding.Default.GetBytes(AppDomain.CurrentDomain.BaseDirectory + "python\\project\\" + ID + "\\" + ID + ".py");
+                byte[] data = Encoding.Default.GetBytes(AppDomain.CurrentDomain.BaseDirectory + "python/project/" + ID + "/" + ID + ".py");
                 fixed (byte* p = data)
                 {
                     // Emptied first so the log read afterwards holds only this build's errors.
-                    LogHelp.save_log_file(AppDomain.CurrentDomain.BaseDirectory + "python\\py_stderr.log", "");
+                    LogHelp.save_log_file(AppDomain.CurrentDomain.BaseDirectory + "python/py_stderr.log", "");
                     rt_error.Text = "clear history";
                     int result = pythoncontrol.Python_Scripts_build(p);/*编译Python文档*/
-                    rt_error.Text = read_log_file(AppDomain.CurrentDomain.BaseDirectory + "python\\py_stderr.log");
+                    rt_error.Text = read_log_file(AppDomain.CurrentDomain.BaseDirectory + "python/py_stderr.log");
                     if (rt_error.Text == "" || rt_error.Text == string.Empty)
                     {
                         rt_error.ForeColor = Color.Green;
@@ -551,6 +551,10 @@ namespace MiviVia.ControlModule.MyControl
         /// </summary>
         public string PythonEditerReadCode()
         {
+            // Without a page engine (WebBrowser under Mono) Document stays null; the code is then
+            // the one the page would have been given, the package file's text.
+            if (this.PythonEditer.Document == null)
+                return parent.PythonScriptpropertylist.Find(item => item.id == ID).readMainCode();
             object nos = this.PythonEditer.Document.InvokeScript("ReadCode");
             string txtcode = (string)nos;
             string ctxt="";

@@ -1,0 +1,47 @@
+using System.Drawing;
+using MiviVia.Lang;
+namespace MiviVia.ControlModule.ModuleProperty
+{
+    /// <summary>
+    /// Sub-process block settings: the blocks inside it have ids made of this id, a dash and their own id.
+    /// </summary>
+    public class Recombinationproperty
+    {
+        private Point _loction;
+        public string id { get { return _id; } set { _id = value; } }
+        public string _id = "";
+
+        public string Name { get { return _Name; } set { _Name = value; } }
+        private string _Name = MultiLanguage.LoadSingle("ControlModuleClass", "Controls", "Module_Recombine", MultiLanguage.GetDefaultLanguage());
+
+        /// <summary>
+        /// Id of the block that is coloured while this one runs: the block itself, or for a step
+        /// of a sub-process ("parent-child") the sub-process block.
+        /// </summary>
+        public string fatherlabelname { get { return id.Split('-')[0]; } }
+
+        public bool iscreateArrow { get { return _iscreateArrow; } set { _iscreateArrow = value; } }
+        private bool _iscreateArrow = false;
+
+        public Point Loction
+        {
+            get { return _loction; }
+            set
+            {
+                // A negative X is replaced by 10. Y is stored as given.
+                if (value.X < 0)
+                    value.X = 10;
+                _loction = value;
+            }
+        }
+
+        public object Clone()
+        {
+            return this.MemberwiseClone();
+        }
+
+        ~Recombinationproperty()
+        {
+        }
+    }
+}

@@ -1,0 +1,338 @@
+using System;
+using System.Drawing;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using ControlBeanExDll;
+using MiviVia.Baseclass;
+using MiviVia.ControlModule.Module;
+using MiviVia.ControlModule.ModuleProperty;
+using MiviVia.Data;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Runs of a process tab (new ControlModuleClass(tabPage)) on the arm stand-in.
+    /// </summary>
+    public class RunTests
+    {
+        public RunTests()
+        {
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+        }
+
+        /// <summary>
+        /// A process tab in a shown form on its own UI thread, with its declarations loaded from
+        /// data and the arm of the given id.
+        /// </summary>
+        private sealed class Tab : IDisposable
+        {
+            private const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+            public ControlModuleClass Cm;
+            private Form form;
+            private readonly Thread ui;
+            private int y = 60;
+
+            public Tab(int robotid, ControlModuleData data)
+            {
+                ManualResetEvent shown = new ManualResetEvent(false);
+                ui = new Thread(() =>
+                {
+                    form = new Form();
+                    form.Size = new Size(1600, 1000);
+                    TabControl tabs = new TabControl();
+                    tabs.Dock = DockStyle.Fill;
+                    TabPage page = new TabPage("run");
+                    tabs.TabPages.Add(page);
+                    form.Controls.Add(tabs);
+                    Cm = new ControlModuleClass(page);
+                    form.Shown += (s, e) => shown.Set();
+                    Application.Run(form);
+                });
+                ui.SetApartmentState(ApartmentState.STA);
+                ui.Start();
+                Assert.True(shown.WaitOne(30000));
+                Ui(() =>
+                {
+                    Cm.StartorEndpropertylist[0].Robotid = robotid;
+                    Cm.RefrushData(data);
+                });
+            }
+
+            public ControlBeanEx Robot { get { return Cm.robot; } }
+            public string Start { get { return Cm.StartorEndpropertylist[0].Startid; } }
+            public string End { get { return Cm.StartorEndpropertylist[0].Endid; } }
+            public Thread Process { get { return (Thread)typeof(ControlModuleClass).GetField("Process_thread", Hidden).GetValue(Cm); } }
+
+            public void Ui(Action a)
+            {
+                form.Invoke(a);
+            }
+
+            /// <summary>
+            /// What a click on the named button runs.
+            /// </summary>
+            public void Click(string handler)
+            {
+                Ui(() => typeof(ControlModuleClass).GetMethod(handler, Hidden).Invoke(Cm, new object[] { null, EventArgs.Empty }));
+            }
+
+            private Point Next()
+            {
+                y += 60;
+                return new Point(200, y);
+            }
+
+            public string Point(string name)
+            {
+                Positionproperty p = new Positionproperty();
+                p.Loction = Next();
+                p.targetposition = new Position { name = name };
+                Cm.PositionModule(p, "P", "", false);
+                return p.id;
+            }
+
+            public string Output(string content)
+            {
+                Outputproperty o = new Outputproperty();
+                o.Loction = Next();
+                o.OutputContent = content;
+                o.Delay = 0;
+                Cm.OutputModule(o, "O", "", false);
+                return o.id;
+            }
+
+            public string Delay(int ms)
+            {
+                DelayorVarproperty d = new DelayorVarproperty();
+                d.Loction = Next();
+                d.Delay = ms;
+                Cm.DelayorVarModule(d, "DV", "", false);
+                return d.id;
+            }
+
+            public Arrowproperty Arrow(string tail, string head, string condition = "", bool otherwise = false)
+            {
+                Arrowproperty a = new Arrowproperty();
+                Label t = Cm.labelDictionary[tail];
+                a.tailcorrelationlabelid = tail;
+                a.headcorrelationlabelid = head;
+                a.startPoint = new PointF(t.Left + t.Width / 2, t.Bottom);
+                a.endPoint = new PointF(t.Left + t.Width / 2, t.Bottom + 30);
+                a.ConditionsContent = condition;
+                a.elsechecked = otherwise;
+                Cm.ArrowModuleModule(a, "A", "", false);
+                return a;
+            }
+
+            public void Init()
+            {
+                Click("btn_robotinit_Click");
+                Assert.True(Until(() => Cm.Robot_init));
+            }
+
+            /// <summary>
+            /// Start button, then waits for the run's thread to end.
+            /// </summary>
+            public void Run()
+            {
+                Thread before = Process;
+                Click("Btn_Start_Click");
+                Assert.True(Until(() => Process != before && !Process.IsAlive, 20000));
+            }
+
+            public void AssertAt(float x, float y, float z)
+            {
+                Robot.get_scara_param();
+                Assert.Equal(x, Robot.x, 2);
+                Assert.Equal(y, Robot.y, 2);
+                Assert.Equal(z, Robot.z, 2);
+            }
+
+            public void Dispose()
+            {
+                Ui(() =>
+                {
+                    Cm.ModuleThreadAdort();
+                    if (Cm.server_var != null) Cm.server_var.close();
+                    form.Close();
+                });
+                ui.Join(10000);
+            }
+        }
+
+        private static bool Until(Func<bool> done, int ms = 10000)
+        {
+            for (int t = 0; t < ms; t += 20)
+            {
+                if (done()) return true;
+                Thread.Sleep(20);
+            }
+            return done();
+        }
+
+        private static ControlModuleData Declarations()
+        {
+            ControlModuleData data = new ControlModuleData();
+            data.PositionList.Add(new Position(0, "p1", 250, 0, -20, 0, 0, 0, 1, ""));
+            data.PositionList.Add(new Position(1, "p2", 300, 50, -30, 10, 0, 0, 1, ""));
+            data.PositionList.Add(new Position(2, "p3", 200, 100, -40, 20, 0, 0, 1, ""));
+            data.DOList.Add(new HDO { do_index = 2, do_name = "lamp" });
+            data.IntList.Add(new Hint { name = "n", value = 0 });
+            return data;
+        }
+
+        [Fact]
+        public void A_run_goes_through_the_chart_and_a_false_condition_takes_the_else_branch()
+        {
+            using (Tab tab = new Tab(101, Declarations()))
+            {
+                tab.Ui(() =>
+                {
+                    string p1 = tab.Point("p1"), o = tab.Output("lamp==1"), dv = tab.Delay(100), p2 = tab.Point("p2"), p3 = tab.Point("p3");
+                    tab.Arrow(tab.Start, p1);
+                    tab.Arrow(p1, o);
+                    tab.Arrow(o, dv);
+                    Arrowproperty condition = tab.Arrow(dv, p2, "int-n==1", true);
+                    tab.Arrow(condition.labelid, p3);   // the else arrow hangs from the condition label
+                    tab.Arrow(p2, tab.End);
+                    tab.Arrow(p3, tab.End);
+                    tab.Cm.SaveData();   // saving takes the variables from the grid
+                });
+                tab.Init();
+
+                tab.Run();
+                tab.AssertAt(200, 100, -40);   // n is 0: else branch to p3
+                Assert.Equal(1, tab.Robot.get_digital_out(2));
+                Assert.False(tab.Cm.runsate);
+
+                tab.Cm.publicVarDictionary["int-n"] = "1";
+                tab.Run();
+                tab.AssertAt(300, 50, -30);
+            }
+        }
+
+        [Fact]
+        public void Stop_during_a_delay_ends_the_run()
+        {
+            using (Tab tab = new Tab(102, Declarations()))
+            {
+                tab.Ui(() =>
+                {
+                    string dv = tab.Delay(20000), p1 = tab.Point("p1");
+                    tab.Arrow(tab.Start, dv);
+                    tab.Arrow(dv, p1);
+                    tab.Arrow(p1, tab.End);
+                });
+                tab.Init();
+                tab.Click("Btn_Start_Click");
+                Assert.True(Until(() => tab.Process != null && tab.Process.ThreadState == ThreadState.WaitSleepJoin));
+                Thread process = tab.Process;
+
+                tab.Click("Btn_End_Click");
+                Assert.True(Until(() => !process.IsAlive, 3000));
+                Assert.False(tab.Cm.runsate);
+                tab.AssertAt(200, 200, 0);   // p1 never reached
+            }
+        }
+
+        [Fact]
+        public void The_Run_input_starts_a_run_and_the_Stop_input_ends_it()
+        {
+            ControlModuleData data = Declarations();
+            data.DIList.Add(new HDI { di_index = 3, di_name = "System_IO_Run" });
+            data.DIList.Add(new HDI { di_index = 4, di_name = "System_IO_Stop" });
+            using (Tab tab = new Tab(103, data))
+            {
+                tab.Ui(() =>
+                {
+                    string p1 = tab.Point("p1"), dv = tab.Delay(20000), p2 = tab.Point("p2");
+                    tab.Arrow(tab.Start, p1);
+                    tab.Arrow(p1, dv);
+                    tab.Arrow(dv, p2);
+                    tab.Arrow(p2, tab.End);
+                });
+                tab.Click("btn_Load_Click");   // takes the signal names from the IO grid
+                tab.Init();
+
+                tab.Robot.set_digital_in(3, true);
+                Assert.True(Until(() => tab.Process != null && tab.Process.IsAlive));
+                Assert.True(Until(() => { tab.Robot.get_scara_param(); return tab.Robot.x == 250f; }));
+                tab.Robot.set_digital_in(3, false);
+
+                Thread process = tab.Process;
+                tab.Robot.set_digital_in(4, true);
+                Assert.True(Until(() => !process.IsAlive, 3000));
+                tab.AssertAt(250, 0, -20);   // p2 never reached
+            }
+        }
+
+        [Fact]
+        public void Leaving_the_safe_area_raises_its_output_and_stops_the_run()
+        {
+            ControlModuleData data = Declarations();
+            data.PositionList.Add(new Position(3, "high", 300, 50, 40, 0, 0, 0, 1, ""));   // z above the area's 0
+            data.DOList.Add(new HDO { do_index = 5, do_name = "System_IO_Beyond_Limit" });
+            using (Tab tab = new Tab(104, data))
+            {
+                tab.Ui(() =>
+                {
+                    string p1 = tab.Point("p1"), high = tab.Point("high"), dv = tab.Delay(3000), p3 = tab.Point("p3");
+                    tab.Arrow(tab.Start, p1);
+                    tab.Arrow(p1, high);
+                    tab.Arrow(high, dv);
+                    tab.Arrow(dv, p3);
+                    tab.Arrow(p3, tab.End);
+                    tab.Cm.StartorEndpropertylist[0].SafeArea_Enble = true;
+                });
+                tab.Init();
+                tab.Click("Btn_Start_Click");
+                Assert.True(Until(() => tab.Process != null && tab.Process.IsAlive));
+                Thread process = tab.Process;
+                Assert.True(Until(() => !process.IsAlive, 3000));
+                Assert.Equal(1, tab.Robot.get_digital_out(5));
+                tab.AssertAt(300, 50, 40);   // p3 never reached
+            }
+        }
+
+        [Fact]
+        public void A_peer_reads_and_sets_variables_through_the_command_server()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            using (Tab tab = new Tab(105, Declarations()))
+            {
+                tab.Ui(() =>
+                {
+                    tab.Cm.StartorEndpropertylist[0].TCPServer_IP = "127.0.0.1";
+                    tab.Cm.StartorEndpropertylist[0].TCPServer_Port = port;
+                    tab.Cm.StartorEndpropertylist[0].TCPServer_Enable = true;
+                    tab.Cm.ServerStartListenning();
+                });
+                using (TcpClient peer = new TcpClient("127.0.0.1", port))
+                {
+                    NetworkStream s = peer.GetStream();
+                    s.ReadTimeout = 5000;
+                    Func<string, string> ask = body =>
+                    {
+                        string frame = body + "\r\n";
+                        byte[] b = Encoding.UTF8.GetBytes(frame.Length + "," + frame);
+                        s.Write(b, 0, b.Length);
+                        byte[] buf = new byte[256];
+                        return Encoding.UTF8.GetString(buf, 0, s.Read(buf, 0, buf.Length));
+                    };
+                    Assert.Equal("17,get_var,int-n#0\r\n", ask("get_var,int-n"));
+                    Assert.Equal("17,set_var,int-n#7\r\n", ask("set_var,int-n#7"));
+                    Assert.Equal("7", tab.Cm.publicVarDictionary["int-n"]);
+                    Assert.Equal("9,error,3\r\n", ask("get_var,int-m"));
+                }
+            }
+        }
+    }
+}
