@@ -659,6 +659,8 @@ namespace MiviVia.ControlModule.Module
                 KeepRowNameUnique(DataGridView_Var, e.RowIndex, 1);
             else if (e.ColumnIndex == 0)
                 DataGridView_Var_MouseUp(DataGridView_Var, null);
+            // The run, the script blocks and the command server read the variables from here.
+            updatepublicVarDictionary();
         }
 
         /// <summary>
