@@ -111,7 +111,7 @@ namespace MiviVia.UI
             // 
             this.AcceptButton = this.but_close;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.SystemColors.AppWorkspace;
             this.CancelButton = this.but_close;
             this.ClientSize = new System.Drawing.Size(346, 455);

@@ -198,7 +198,7 @@ namespace MiviVia.UI
             // 
             this.AcceptButton = this.Btn_Ok;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.LightGray;
             this.CancelButton = this.Btn_Ok;
             this.ClientSize = new System.Drawing.Size(347, 432);

@@ -58,17 +58,18 @@ namespace MiviVia.UI
             }
             this.toolStrip_main.Name = "toolStrip_main";
             this.toolStrip_main.Items.AddRange(new ToolStripItem[] { toolStripDropDownButton_tool, toolStripDropDownButton_language });
+            this.StartPosition = FormStartPosition.Manual;
+            this.Bounds = Screen.PrimaryScreen.WorkingArea;
             this.tabControl_process.Name = "tabControl_process";
             this.tabControl_process.Location = new System.Drawing.Point(0, 28);
-            this.tabControl_process.Size = new System.Drawing.Size(1171, 778);
+            this.tabControl_process.Size = new System.Drawing.Size(this.ClientSize.Width, this.ClientSize.Height - 28);
             this.tabControl_process.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this.Name = "MainForm";
             this.Text = "MiviVia";
-            this.ClientSize = new System.Drawing.Size(1171, 806);
             this.Controls.Add(this.tabControl_process);
             this.Controls.Add(this.toolStrip_main);
             this.FormClosing += MainForm_FormClosing;
-            this.Load += (s, e) => NewProcess();
+            this.Shown += (s, e) => NewProcess();
         }
 
         /// <summary>
@@ -76,8 +77,9 @@ namespace MiviVia.UI
         /// </summary>
         public ControlModuleClass NewProcess()
         {
+            // The tab lays itself out once, from the size it is given: the window's whole tab area.
             TabPage tabpage = new TabPage();
-            tabpage.Size = new System.Drawing.Size(1163, 750);
+            tabpage.Size = tabControl_process.DisplayRectangle.Size;
             tabpage.Name = "process" + (ControlModuleList.Count + 1);
             tabpage.Text = tabpage.Name;
             tabControl_process.TabPages.Add(tabpage);
@@ -177,7 +179,8 @@ namespace MiviVia.UI
 
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            CloseProcesses();
+            foreach (ControlModuleClass cm in ControlModuleList)
+                cm.ModuleThreadAdort();
         }
     }
 }

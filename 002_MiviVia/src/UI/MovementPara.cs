@@ -338,7 +338,7 @@ namespace MiviVia.UI
             // 
             this.AcceptButton = this.Btn_Ok;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.Silver;
             this.CancelButton = this.Btn_Ok;
             this.ClientSize = new System.Drawing.Size(347, 432);

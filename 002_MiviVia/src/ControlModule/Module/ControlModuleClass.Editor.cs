@@ -46,6 +46,8 @@ namespace MiviVia.ControlModule.Module
             ModelPanel modelPanel = new ModelPanel(this);
             modelPanel.Location = new Point(0, 0);
             modelPanel.Size = this.Panel_3D.Size;
+            // Releasing the model ends a drag: the arm stops, as on releasing a jog button.
+            modelPanel.NotifyEventShaderDragEnd += () => { if (robot != null) robot.stop_move(); };
             this.Panel_3D.Controls.Add(modelPanel);
             this.TabPage_Log.Controls.Add(this.Panel_3D);
             this.Panel_3D.BringToFront();

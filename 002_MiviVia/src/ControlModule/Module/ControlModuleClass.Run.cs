@@ -472,8 +472,10 @@ namespace MiviVia.ControlModule.Module
         /// </summary>
         private void btn_loadpara_Click(object sender, EventArgs e)
         {
+            // The slot number goes into the id: slots made in one millisecond would share the
+            // time-based id, and the dialog finds the slot to delete by id.
             while (loadParaList.Count < 4)
-                loadParaList.Add(new LoadPara());
+                loadParaList.Add(new LoadPara { id = "load" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + loadParaList.Count + "ld" });
             LoadParameters form = new LoadParameters(loadParaList, is_standard_Flange, open_torque_detection);
             if (form.ShowDialog() == DialogResult.OK)
             {
