@@ -115,6 +115,31 @@ namespace Tests
                 return d.id;
             }
 
+            /// <summary>
+            /// A track block whose track is chosen in its property window, as a user picks it.
+            /// </summary>
+            public string Track(string track)
+            {
+                Trackproperty t = new Trackproperty();
+                t.Loction = Next();
+                Cm.TrackModule(t, "T", "", false);
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+                timer.Tick += (s, e) =>
+                {
+                    Form dialog = null;
+                    foreach (Form f in Application.OpenForms)
+                        if (f is MiviVia.UI.Property) dialog = f;
+                    if (dialog == null) return;
+                    timer.Stop();
+                    ((ComboBox)typeof(ControlModuleClass).GetField("Tracktype", Hidden).GetValue(Cm)).Text = track;
+                    dialog.Close();
+                };
+                timer.Start();
+                typeof(ControlModuleClass).GetMethod("label_MouseDoubleClick", Hidden).Invoke(Cm,
+                    new object[] { Cm.labelDictionary[t.id], new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0) });
+                return t.id;
+            }
+
             public Arrowproperty Arrow(string tail, string head, string condition = "", bool otherwise = false)
             {
                 Arrowproperty a = new Arrowproperty();
@@ -213,6 +238,32 @@ namespace Tests
                 tab.Cm.publicVarDictionary["int-n"] = "1";
                 tab.Run();
                 tab.AssertAt(300, 50, -30);
+
+                // The run's log lines land in today's file of this process under Log/Robot.
+                string log = System.IO.File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + "Log/Robot/" + DateTime.Now.ToString("yyyy-MM-dd") + tab.Cm.ControlModuleid + ".txt");
+                Assert.Contains((string)tab.Cm.MyHashMessageText["Run"], log);
+            }
+        }
+
+        [Fact]
+        public void A_track_block_follows_its_track_file()
+        {
+            // The program reads AppDomain.BaseDirectory + "track/"; under the test host the base
+            // directory has no trailing separator, so the shipped file is put where that points.
+            string dir = AppDomain.CurrentDomain.BaseDirectory + "track/";
+            System.IO.Directory.CreateDirectory(dir);
+            System.IO.File.Copy(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "track", "square"), dir + "square", true);
+            using (Tab tab = new Tab(106, Declarations()))
+            {
+                tab.Ui(() =>
+                {
+                    string t = tab.Track("square");   // track/square, shipped with the program
+                    tab.Arrow(tab.Start, t);
+                    tab.Arrow(t, tab.End);
+                });
+                tab.Init();
+                tab.Run();
+                tab.AssertAt(250, 0, -10);   // its last point, back up at the file's safe height
             }
         }
 
