@@ -22,63 +22,59 @@ namespace TestNamespace
         /// <summary>Runs the script as __main__; returns 1 on success, 0 on failure.</summary>
         public static unsafe int Run(byte* path)
         {
-            string file = ReadPath(path);
-            string error = "";
-            int result = 0;
-            try
+            return Execute(path, file =>
             {
-                Initialize();
-                using (Py.GIL())
+                using (PyObject sys = Py.Import("sys"))
+                using (PyObject sysPath = sys.GetAttr("path"))
+                using (PyObject dir = new PyString(Path.GetDirectoryName(Path.GetFullPath(file))))
                 {
-                    try
+                    // As with `python file.py`, the script's folder is on sys.path (put first when missing).
+                    if (!sysPath.InvokeMethod("__contains__", dir).IsTrue())
                     {
-                        using (PyObject sys = Py.Import("sys"))
-                        using (PyObject sysPath = sys.GetAttr("path"))
-                        using (PyObject dir = new PyString(Path.GetDirectoryName(Path.GetFullPath(file))))
-                        {
-                            // As with `python file.py`, the script's folder is on sys.path (put first when missing).
-                            if (!sysPath.InvokeMethod("__contains__", dir).IsTrue())
-                            {
-                                sysPath.InvokeMethod("insert", new PyInt(0), dir).Dispose();
-                            }
-                        }
-                        using (PyObject runpy = Py.Import("runpy"))
-                        using (PyObject runPath = runpy.GetAttr("run_path"))
-                        using (PyDict kw = new PyDict())
-                        {
-                            kw["run_name"] = new PyString("__main__");
-                            runPath.Invoke(new PyObject[] { new PyString(file) }, kw).Dispose();
-                        }
-                        result = 1;
-                    }
-                    catch (PythonException e)
-                    {
-                        // sys.exit() / sys.exit(0) ends a script normally.
-                        if (e.Type.Name == "SystemExit" && IsNormalExit(e))
-                        {
-                            result = 1;
-                        }
-                        else
-                        {
-                            error = FormatError(e);
-                        }
-                    }
-                    finally
-                    {
-                        FlushStreams();
+                        sysPath.InvokeMethod("insert", new PyInt(0), dir).Dispose();
                     }
                 }
-            }
-            catch (Exception e)
-            {
-                error = e.ToString();
-            }
-            WriteLog(error);
-            return result;
+                try
+                {
+                    using (PyObject runpy = Py.Import("runpy"))
+                    using (PyObject runPath = runpy.GetAttr("run_path"))
+                    using (PyDict kw = new PyDict())
+                    {
+                        kw["run_name"] = new PyString("__main__");
+                        runPath.Invoke(new PyObject[] { new PyString(file) }, kw).Dispose();
+                    }
+                }
+                // sys.exit() / sys.exit(0) ends a script normally.
+                catch (PythonException e) when (e.Type.Name == "SystemExit" && IsNormalExit(e))
+                {
+                }
+                finally
+                {
+                    FlushStreams();
+                }
+            });
         }
 
         /// <summary>Compiles the script without running it; returns 1 when it compiles, 0 otherwise.</summary>
         public static unsafe int Build(byte* path)
+        {
+            return Execute(path, file =>
+            {
+                using (PyObject builtins = Py.Import("builtins"))
+                using (PyObject stream = builtins.InvokeMethod("open", new PyString(file), new PyString("rb")))
+                using (PyObject source = stream.InvokeMethod("read"))
+                {
+                    stream.InvokeMethod("close").Dispose();
+                    builtins.InvokeMethod("compile", source, new PyString(file), new PyString("exec")).Dispose();
+                }
+            });
+        }
+
+        /// <summary>
+        /// Does work on the script's path under the GIL: 1 when it returns, 0 when it throws, with
+        /// the error (or nothing) written to python/py_stderr.log.
+        /// </summary>
+        private static unsafe int Execute(byte* path, Action<string> work)
         {
             string file = ReadPath(path);
             string error = "";
@@ -90,13 +86,7 @@ namespace TestNamespace
                 {
                     try
                     {
-                        using (PyObject builtins = Py.Import("builtins"))
-                        using (PyObject stream = builtins.InvokeMethod("open", new PyString(file), new PyString("rb")))
-                        using (PyObject source = stream.InvokeMethod("read"))
-                        {
-                            stream.InvokeMethod("close").Dispose();
-                            builtins.InvokeMethod("compile", source, new PyString(file), new PyString("exec")).Dispose();
-                        }
+                        work(file);
                         result = 1;
                     }
                     catch (PythonException e)

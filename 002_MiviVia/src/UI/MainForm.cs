@@ -18,7 +18,6 @@ namespace MiviVia.UI
     {
         public TabControl tabControl_process;
         public List<ControlModuleClass> ControlModuleList = new List<ControlModuleClass>();
-        public string FilePath = "";
         private ToolStrip toolStrip_main;
         private ToolStripDropDownButton toolStripDropDownButton_tool;
         private ToolStripMenuItem toolStripMenuItem_new;
@@ -103,7 +102,6 @@ namespace MiviVia.UI
             global.ProjectDataList.Add(project);
             global.hi_svae_path = path;
             ConfigHelp.save_config_file(path, JsonConvert.SerializeObject(global));
-            FilePath = path;
         }
 
         /// <summary>
@@ -119,7 +117,6 @@ namespace MiviVia.UI
                 tabControl_process.TabPages.Add(cm.Tab_change);
                 ControlModuleList.Add(cm);
             }
-            FilePath = path;
         }
 
         private void CloseProcesses()
