@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using ControlBeanExDll;
+using MiviVia.Baseclass;
 using MiviVia.ControlModule.Module;
 using MiviVia.ControlModule.ModuleProperty;
 using MiviVia.Data;
@@ -84,7 +85,7 @@ namespace Tests
         /// A left click on a block starts its arrow; the arrow's head handle is then dragged onto
         /// the top centre of the head block.
         /// </summary>
-        private static Arrowproperty Join(ControlModuleClass cm, string tail, string head)
+        internal static Arrowproperty Join(ControlModuleClass cm, string tail, string head)
         {
             Call(cm, "label_MouseClick", cm.labelDictionary[tail], new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
             Arrowproperty arrow = cm.Arrowpropertylist.Last();
@@ -214,6 +215,49 @@ namespace Tests
                 Assert.Equal(10f, robot.rotation, 2);
                 Assert.Equal(1.5f, saved.FloatList.Single(x => x.name == "speed").value);
                 Assert.True(saved.BoolList.Single(x => x.name == "flag").value);
+            });
+        }
+
+        /// <summary>
+        /// A mouse press on a grid's cell as the window system hands it to the grid, then the
+        /// work the grid queued for after it.
+        /// </summary>
+        private static void Press(DataGridView grid, MouseButtons button, int row, int column)
+        {
+            Rectangle cell = grid.GetCellDisplayRectangle(column, row, false);
+            typeof(DataGridView).GetMethod("OnMouseDown", Hidden).Invoke(grid, new object[] { new MouseEventArgs(button, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0) });
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void A_right_click_on_a_grid_cell_lets_the_menu_act_on_its_row_and_a_typed_new_row_gets_defaults()
+        {
+            OnTab(cm =>
+            {
+                TabControl tabs = Field<TabControl>(cm, "TabControl_Data");
+                tabs.SelectedTab = Field<TabPage>(cm, "TabPage_P");
+                DataGridView points = cm.DataGridView_P;
+                points.Rows.Add("p1", 250f, 0f, -20f, 10f, "Right");
+                points.Rows.Add("p2", 300f, 50f, -30f, 10f, "Right");
+                Press(points, MouseButtons.Right, 0, 2);
+                Field<ToolStripMenuItem>(cm, "DataGridView_P_dg_menu_delete").PerformClick();
+                Assert.Equal("p2", points.Rows[0].Cells[0].Value);
+
+                // Only a name typed into the new-row line: the rest are the defaults.
+                Press(points, MouseButtons.Left, points.NewRowIndex, 0);
+                points.BeginEdit(true);
+                points.EditingControl.Text = "typed";
+                points.EndEdit();
+                Press(points, MouseButtons.Left, 0, 0);
+                Position typed = cm.GetPositionList().Single(x => x.name == "typed");
+                Assert.Equal(1, typed.hand);
+                Assert.Equal(0f, typed.x);
+
+                tabs.SelectedTab = Field<TabPage>(cm, "TabPage_IO");
+                DataGridView io = Field<DataGridView>(cm, "DataGridView_IO");
+                Press(io, MouseButtons.Right, 2, 3);
+                Field<ToolStripMenuItem>(cm, "DataGridView_IO_dg_menu_Run").PerformClick();
+                Assert.Equal("System_IO_Run", io.Rows[2].Cells[1].Value);
             });
         }
 

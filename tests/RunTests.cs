@@ -116,13 +116,13 @@ namespace Tests
             }
 
             /// <summary>
-            /// A track block whose track is chosen in its property window, as a user picks it.
+            /// A track block added from the canvas menu, its track chosen in its property window,
+            /// as a user does both.
             /// </summary>
             public string Track(string track)
             {
-                Trackproperty t = new Trackproperty();
-                t.Loction = Next();
-                Cm.TrackModule(t, "T", "", false);
+                ((ContextMenuStrip)typeof(ControlModuleClass).GetField("Module_menu", Hidden).GetValue(Cm)).Items["Module_Track"].PerformClick();
+                Trackproperty t = Cm.Trackpropertylist[Cm.Trackpropertylist.Count - 1];
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
                 timer.Tick += (s, e) =>
                 {
@@ -258,7 +258,7 @@ namespace Tests
                 tab.Ui(() =>
                 {
                     string t = tab.Track("square");   // track/square, shipped with the program
-                    tab.Arrow(tab.Start, t);
+                    EditorTests.Join(tab.Cm, tab.Start, t);   // dragged onto the block, as a user joins it
                     tab.Arrow(t, tab.End);
                 });
                 tab.Init();
@@ -347,6 +347,30 @@ namespace Tests
                 Assert.True(Until(() => !process.IsAlive, 3000));
                 Assert.Equal(1, tab.Robot.get_digital_out(5));
                 tab.AssertAt(300, 50, 40);   // p3 never reached
+            }
+        }
+
+        [Fact]
+        public void A_safety_stop_in_step_mode_runs_no_further_block()
+        {
+            using (Tab tab = new Tab(107, Declarations()))
+            {
+                tab.Ui(() =>
+                {
+                    string dv = tab.Delay(300), p1 = tab.Point("p1");
+                    tab.Arrow(tab.Start, dv);
+                    tab.Arrow(dv, p1);
+                    tab.Arrow(p1, tab.End);
+                });
+                tab.Init();
+                tab.Click("btn_Debug_Click");   // step mode
+                Thread process = tab.Process;
+                // A collision during the delay, while the window is busy for a second (as when it
+                // draws), so the stop's run bar update waits for it.
+                tab.Ui(() => { tab.Robot.set_collision(true); Thread.Sleep(1000); });
+                Assert.True(Until(() => !process.IsAlive, 3000));
+                tab.Robot.set_collision(false);
+                tab.AssertAt(200, 200, 0);   // p1 never reached
             }
         }
 

@@ -274,6 +274,22 @@ namespace MiviVia.ControlModule.Module
                                     break;
                                 }
                             }
+                            for (int i = 0; i < Trackpropertylist.Count; i++)
+                            {
+                                if ((issubcontainer && Trackpropertylist[i].id.Split(new char[] { '-' })[0] != label.Name.Split(new char[] { '-' })[0]) || ((!issubcontainer) && Trackpropertylist[i].id.Split(new char[] { '-' }).Length == 2))
+                                    continue;
+                                int need_x = Trackpropertylist[i].Loction.X + (int)(32 * AutoScaling);             //target.Loction.X
+                                int need_y = Trackpropertylist[i].Loction.Y;                                      //target.Loction.Y
+                                float distance = (float)Math.Sqrt((need_x - mousepos.X) * (need_x - mousepos.X) + (need_y - mousepos.Y) * (need_y - mousepos.Y));  //需要的距离
+                                if (distance <= std)
+                                {
+                                    std = (float)Math.Sqrt((need_x - mousepos.X) * (need_x - mousepos.X) + (need_y - mousepos.Y) * (need_y - mousepos.Y));       //距离转换
+                                    about_mousepos = new Point(need_x, need_y);                //返回结点
+                                    gettpye = 5;                                               //设置类型
+                                    index_type = i;                                            //设置下标
+                                    break;
+                                }
+                            }
                             for (int i = 0; i < StartorEndpropertylist.Count; i++)
                             {
                                 // Start/End entries are filtered by Startid, but the snap uses the

@@ -46,12 +46,20 @@ namespace MiviVia.ControlModule.Module
                     {
                         // A right click on a row that is not selected selects only that row. A
                         // right click inside an existing multi-row selection leaves the selection
-                        // as it is, so the menu acts on all of those rows.
-                        if (!dg.Rows[rowindex].Selected)
+                        // as it is, so the menu acts on all of those rows. The grid makes the
+                        // clicked cell current and (under Mono) selects it alone after this event,
+                        // so the rows are selected once the grid is done.
+                        bool inselection = dg.Rows[rowindex].Selected;
+                        DataGridViewSelectedRowCollection selected = dg.SelectedRows;
+                        dg.BeginInvoke((MethodInvoker)delegate
                         {
-                            dg.ClearSelection();
-                            dg.Rows[rowindex].Selected = true;
-                        }
+                            if (!inselection)
+                            {
+                                dg.ClearSelection();
+                                dg.Rows[rowindex].Selected = true;
+                            }
+                            else foreach (DataGridViewRow row in selected) row.Selected = true;
+                        });
                     }
 
                     // The current cell moves only when a single row is selected, because setting

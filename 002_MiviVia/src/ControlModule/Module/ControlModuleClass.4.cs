@@ -65,6 +65,14 @@ namespace MiviVia.ControlModule.Module
                 Module_EFG.Text = "电动夹爪";
                 Module_EFG.Click += Module_menu_Click;
 
+                //轨迹
+                Module_Track.Name = "Module_Track";
+                Module_Track.Font = new System.Drawing.Font("微软雅黑", 10F, System.Drawing.FontStyle.Bold);
+                Module_Track.BackColor = WarmTones.DelayOrVarMoudleColor;
+                Module_Track.Size = new System.Drawing.Size(112, 25);
+                Module_Track.Text = "轨迹";
+                Module_Track.Click += Module_menu_Click;
+
                 //延时或赋值
                 Module_DelayorVar.Name = "Module_DelayorVar";
                 Module_DelayorVar.Font = new System.Drawing.Font("微软雅黑", 10F, System.Drawing.FontStyle.Bold);
@@ -174,6 +182,7 @@ namespace MiviVia.ControlModule.Module
                  this.Module_Output,//输出信号
                  this.Module_Pallet,//托盘
                  this.Module_EFG,//电动夹爪
+                 this.Module_Track,//轨迹
                  this.Module_DelayorVar,//延时或赋值
                  this.Module_Client, //客户端
                  this.Module_SerialPort,//串口

@@ -222,6 +222,9 @@ namespace MiviVia.ControlModule.Module
             this.DataGridView_P.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dg_DataError);
             this.DataGridView_P.RowPostPaint += new System.Windows.Forms.DataGridViewRowPostPaintEventHandler(this.dg_RowPostPaint);
             this.DataGridView_P.DefaultValuesNeeded += new System.Windows.Forms.DataGridViewRowEventHandler(this.dg_DefaultValuesNeeded);
+            // Under Mono DefaultValuesNeeded is not raised for a typed new row; UserAddedRow is,
+            // when the new-row line is entered.
+            this.DataGridView_P.UserAddedRow += new System.Windows.Forms.DataGridViewRowEventHandler(this.dg_DefaultValuesNeeded);
             this.DataGridView_P.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.DataGridView_P_CellEndEdit);
             // ValueType is set by index, so these indices must follow the AddRange order above: 0
             // name, 1 to 4 X/Y/Z/R, 5 hand, 6 teach. With float columns, text that does not parse
@@ -677,6 +680,7 @@ namespace MiviVia.ControlModule.Module
             this.DataGridView_Pa.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dg_DataError);
             this.DataGridView_Pa.RowPostPaint += new System.Windows.Forms.DataGridViewRowPostPaintEventHandler(this.dg_RowPostPaint);
             this.DataGridView_Pa.DefaultValuesNeeded += new System.Windows.Forms.DataGridViewRowEventHandler(this.dg_DefaultValuesNeeded);
+            this.DataGridView_Pa.UserAddedRow += new System.Windows.Forms.DataGridViewRowEventHandler(this.dg_DefaultValuesNeeded);
             this.DataGridView_Pa.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.DataGridView_Pa_CellEndEdit);
 
             // Indices 5 and 6 are the row-count and column-count text columns in the AddRange
@@ -808,6 +812,7 @@ namespace MiviVia.ControlModule.Module
             // empty space.
             this.DataGridView_Var.MouseUp += new System.Windows.Forms.MouseEventHandler(this.DataGridView_Var_MouseUp);
             this.DataGridView_Var.DefaultValuesNeeded += new System.Windows.Forms.DataGridViewRowEventHandler(this.dg_DefaultValuesNeeded);
+            this.DataGridView_Var.UserAddedRow += new System.Windows.Forms.DataGridViewRowEventHandler(this.dg_DefaultValuesNeeded);
             this.DataGridView_Var.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.DataGridView_Var_CellEndEdit);
             // 
             // DataGridView_Var_dg_menu

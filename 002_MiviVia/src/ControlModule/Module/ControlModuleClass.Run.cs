@@ -149,12 +149,16 @@ namespace MiviVia.ControlModule.Module
 
         /// <summary>
         /// End button, also called by blocks that must end the run (on any thread, the program
-        /// thread included, which is then aborted last).
+        /// thread included, which is then aborted last). The run is ended before DebugState is
+        /// dropped, so a step that is about to wait does not go on to the next block.
         /// </summary>
         private void Btn_End_Click(object sender, EventArgs e)
         {
+            if (Process_thread != Thread.CurrentThread)
+                adortProcess_Thread();
             DebugState = false;
-            // Camera and communication resources of the blocks are closed before the thread ends.
+            // Camera and communication resources of the blocks are closed (on the program thread
+            // itself, before it ends).
             foreach (var t in VisualCommunicationpropertylist)
                 t.Close();
             foreach (var t in Positionpropertylist)
