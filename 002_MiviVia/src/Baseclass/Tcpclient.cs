@@ -89,9 +89,14 @@ namespace MiviVia.Baseclass
             return true;
         }
 
+        /// <summary>
+        /// Under Mono a socket closed while its receive thread waits still reports Connected, so
+        /// a fresh unconnected socket takes its place.
+        /// </summary>
         public void close_connection()
         {
             clientSocket.Close();
+            clientSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
         }
 
         /// <summary>

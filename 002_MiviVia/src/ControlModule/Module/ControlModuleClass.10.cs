@@ -1342,7 +1342,8 @@ namespace MiviVia.ControlModule.Module
             SerialPort_N.Location = new Point(150, 50);
             // DropDownList allows only listed items, so the port can never be a free-typed name.
             SerialPort_N.DropDownStyle = ComboBoxStyle.DropDownList;
-            SerialPort_N.Click += new EventHandler(Serial_click);
+            // Serial_click acts only on MouseEventArgs; under Mono a ComboBox raises no MouseClick.
+            SerialPort_N.MouseDown += new MouseEventHandler(Serial_click);
             SerialPort_N.SelectedIndexChanged += new EventHandler(Serial_click);
             SerialPortBuadName.Text = "波特率";
             SerialPortBuadName.Width = 100;
@@ -1397,7 +1398,7 @@ namespace MiviVia.ControlModule.Module
             Open_SerialPort.Text = "打开串口";
             Open_SerialPort.Width = 100;
             Open_SerialPort.Height = 30;
-            Open_SerialPort.Click += new EventHandler(Serial_click);
+            Open_SerialPort.MouseClick += new MouseEventHandler(Serial_click);
             Open_SerialPort.Location = new Point(100, 280);
             SendContentName.Text = "发送内容";
             SendContentName.Width = 150;
@@ -1423,7 +1424,7 @@ namespace MiviVia.ControlModule.Module
             MannulDebug.Width = 100;
             MannulDebug.Height = 30;
             MannulDebug.BackColor = Color.Green;
-            MannulDebug.Click += new EventHandler(Serial_click);
+            MannulDebug.MouseClick += new MouseEventHandler(Serial_click);
             MannulDebug.Location = new Point(90, 590);
 
             //python脚本

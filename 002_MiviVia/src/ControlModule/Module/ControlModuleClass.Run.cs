@@ -25,6 +25,14 @@ namespace MiviVia.ControlModule.Module
                 if (!pindexDictionary.ContainsKey(p.id)) pindexDictionary.Add(p.id, 0);
                 if (!layerDictionary.ContainsKey(p.id)) layerDictionary.Add(p.id, 0);
             }
+            // Every run start comes here: the blocks that will request connect their clients
+            // (one left from the last run is closed first); Stop closes them.
+            foreach (Positionproperty p in Positionpropertylist)
+                if (p.Redresspoint) { p.Close(); p.Clientinit(); }
+            foreach (Palletproperty p in Palletpropertylist)
+                if (p.PalletRedress && (p.Palletredress_Enable || p.PalletArrayID_Enable)) { p.Close(); p.Clientinit(); }
+            foreach (VisualCommunicationproperty v in VisualCommunicationpropertylist)
+                if (v.Clientenble) { v.Close(); v.Clientinit(); }
             try
             {
                 string endid = StartorEndpropertylist[0].Endid;
