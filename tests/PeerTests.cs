@@ -7,7 +7,6 @@ using System.Net.Sockets;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using MiviVia.ControlModule.ExIOCard;
-using MiviVia.ControlModule.ModuleProperty;
 using Xunit;
 
 namespace Tests
@@ -27,7 +26,7 @@ namespace Tests
         /// A stand-in script under a shell that stops it when asked (Dispose) and also when this
         /// process dies, since its end of the shell's stdin then closes.
         /// </summary>
-        private sealed class StandIn : IDisposable
+        internal sealed class StandIn : IDisposable
         {
             public readonly int Port;
             private readonly Process shell;
@@ -143,31 +142,6 @@ namespace Tests
             card.PORT = FreePort();
             Assert.False(card.clentinit());
             card.Close();
-        }
-
-        [Fact]
-        public void Point_block_pointredress_gets_the_vision_offsets()
-        {
-            using (StandIn stand = new StandIn("vision_server.py", "--pointredress 1.5,-2,0.25,90"))
-            {
-                Positionproperty p = new Positionproperty();
-                p.id = "P3";
-                p.Robotid = 2;
-                p.ClientIP = "127.0.0.1";
-                p.ClientPort = stand.Port;
-                try
-                {
-                    Assert.True(p.Clientinit());
-                    Assert.True(p.Request_PointRedress());
-                    Assert.Equal(0, p.Response_State);
-                    Assert.Equal("P3,2,pointredress,1.5,-2,0.25,90", p.Positionredress_ResponseString);
-                    Assert.Equal(new float[] { 1.5F, -2F, 0.25F, 90F }, p.PointRedressArry);
-                }
-                finally
-                {
-                    p.Close();
-                }
-            }
         }
     }
 }

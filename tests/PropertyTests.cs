@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.IO;
 using System.Text;
-using System.Threading;
 using MiviVia.Baseclass;
 using MiviVia.ControlModule.ModuleProperty;
 using TestNamespace;
@@ -52,65 +49,6 @@ namespace Tests
                 Assert.Equal("6", vars["int-slots"]);
                 Assert.Equal(10.5f, float.Parse(vars["float-x"]));
                 Assert.True(bool.Parse(vars["bool-done"]));
-            }
-        }
-
-        /// <summary>
-        /// The serial block on one end of a pseudo-terminal pair; the test is the device on the
-        /// other end. Debian's Mono opens a pseudo-terminal only with stubs/serial_modem_lines.c
-        /// preloaded (see there).
-        /// </summary>
-        [Fact]
-        public void SerialBlock_sends_its_command_and_reads_the_devices_reply()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "serial_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            string blockEnd = Path.Combine(dir, "block"), deviceEnd = Path.Combine(dir, "device");
-            Process socat = Process.Start(new ProcessStartInfo("socat",
-                "pty,raw,echo=0,link=" + blockEnd + " pty,raw,echo=0,link=" + deviceEnd) { UseShellExecute = false });
-            try
-            {
-                for (int i = 0; i < 100 && !(File.Exists(blockEnd) && File.Exists(deviceEnd)); i++)
-                    Thread.Sleep(50);
-
-                Serialproperty block = new Serialproperty();
-                block.SerialPortName = Path.Combine(dir, "missing");
-                Assert.False(block.Open_SerialPort());
-
-                block.SerialPortName = blockEnd;
-                block.Sendcom = "PING";
-                block.Checkrev = "PONG";
-                Assert.True(block.Open_SerialPort());
-                // Separate streams: one read-write FileStream would send what it read back out.
-                using (FileStream deviceIn = new FileStream(deviceEnd, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
-                using (FileStream deviceOut = new FileStream(deviceEnd, FileMode.Open, FileAccess.Write, FileShare.ReadWrite))
-                {
-                    Assert.True(block.write(block.Sendcom));
-                    byte[] buffer = new byte[4];
-                    int got = 0;
-                    while (got < 4)
-                        got += deviceIn.Read(buffer, got, 4 - got);
-                    Assert.Equal("PING", Encoding.ASCII.GetString(buffer));
-                    byte[] reply = Encoding.ASCII.GetBytes("PONG\r\n");
-                    deviceOut.Write(reply, 0, reply.Length);
-                    deviceOut.Flush();
-
-                    string received = "";
-                    for (int i = 0; i < 50 && received == ""; i++)
-                    {
-                        Thread.Sleep(block.Cycletime);
-                        received = block.read();
-                    }
-                    Assert.Equal(block.Checkrev, received);
-                }
-                Assert.True(block.Close_SerialPort());
-                Assert.False(block.m_SerialPort.IsOpen);
-            }
-            finally
-            {
-                socat.Kill();
-                socat.WaitForExit();
-                Directory.Delete(dir, true);
             }
         }
     }

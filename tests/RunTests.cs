@@ -385,5 +385,106 @@ namespace Tests
                 }
             }
         }
+
+        /// <summary>
+        /// Start, a point block with point correction and a client block asking for global
+        /// variables, run against the vision stand-in: the run connects the blocks' clients itself.
+        /// </summary>
+        [Fact]
+        public void A_run_takes_the_vision_correction_and_variables()
+        {
+            ControlModuleData data = Declarations();
+            data.IntList.Add(new Hint { name = "count", value = 0 });
+            data.FloatList.Add(new Hfloat { name = "speed", value = 0 });
+            using (PeerTests.StandIn stand = new PeerTests.StandIn("vision_server.py", "--pointredress 1.5,-2,0.25,0 --globalvars int-count#5,float-speed#1.5"))
+            using (Tab tab = new Tab(151, data))
+            {
+                tab.Ui(() =>
+                {
+                    string p1 = tab.Point("p1");
+                    Positionproperty p = tab.Cm.Positionpropertylist.Find(t => t.id == p1);
+                    p.Redresspoint = true;
+                    p.ClientIP = "127.0.0.1";
+                    p.ClientPort = stand.Port;
+                    VisualCommunicationproperty v = new VisualCommunicationproperty { Loction = new Point(200, 400), Clientenble = true,
+                        ClientIP = "127.0.0.1", ClientPort = stand.Port, RequestType = (string)tab.Cm.MyHashText["RequestTypeGlobalvars"] };
+                    tab.Cm.VisualCommunicationModule(v, "VC", "", false);
+                    tab.Arrow(tab.Start, p1);
+                    tab.Arrow(p1, v.id);
+                    tab.Arrow(v.id, tab.End);
+                    tab.Cm.SaveData();
+                });
+                tab.Init();
+                tab.Run();
+                tab.AssertAt(251.5f, -2, -19.75f);
+                Assert.Equal("5", tab.Cm.publicVarDictionary["int-count"]);
+                Assert.Equal("1.5", tab.Cm.publicVarDictionary["float-speed"]);
+            }
+        }
+
+        /// <summary>
+        /// Start, a serial block and a point block, the serial block on one end of a socat
+        /// pseudo-terminal pair whose other end the test plays (README: the modem-line shim):
+        /// a wrong reply stops the run before the point, the expected one lets it go on.
+        /// </summary>
+        [Fact]
+        public void A_serial_block_lets_the_run_go_on_only_on_the_expected_reply()
+        {
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "serial_" + Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(dir);
+            string blockEnd = dir + "/block", deviceEnd = dir + "/device";
+            System.Diagnostics.Process socat = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("socat",
+                "pty,raw,echo=0,link=" + blockEnd + " pty,raw,echo=0,link=" + deviceEnd) { UseShellExecute = false });
+            try
+            {
+                Assert.True(Until(() => System.IO.File.Exists(blockEnd) && System.IO.File.Exists(deviceEnd)));
+                // Separate streams: one read-write FileStream would send what it read back out.
+                using (var deviceIn = new System.IO.FileStream(deviceEnd, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite))
+                using (var deviceOut = new System.IO.FileStream(deviceEnd, System.IO.FileMode.Open, System.IO.FileAccess.Write, System.IO.FileShare.ReadWrite))
+                using (Tab tab = new Tab(152, Declarations()))
+                {
+                    tab.Ui(() =>
+                    {
+                        Serialproperty s = new Serialproperty { Loction = new Point(200, 120), SerialPortName = blockEnd, Sendcom = "PING", Checkrev = "PONG" };
+                        tab.Cm.SerialModule(s, "S", "", false);
+                        string p1 = tab.Point("p1");
+                        tab.Arrow(tab.Start, s.id);
+                        tab.Arrow(s.id, p1);
+                        tab.Arrow(p1, tab.End);
+                    });
+                    tab.Init();
+                    foreach (string reply in new[] { "NOPE", "PONG" })
+                    {
+                        byte[] got = new byte[4];
+                        Thread device = new Thread(() =>
+                        {
+                            for (int n = 0; n < 4; )
+                                n += deviceIn.Read(got, n, 4 - n);
+                            byte[] b = Encoding.ASCII.GetBytes(reply + "\r\n");
+                            deviceOut.Write(b, 0, b.Length);
+                            deviceOut.Flush();
+                        });
+                        device.Start();
+                        tab.Run();
+                        device.Join();
+                        Assert.Equal("PING", Encoding.ASCII.GetString(got));
+                        if (reply == "NOPE")
+                        {
+                            tab.AssertAt(200, 200, 0);   // stopped before p1
+                            string log = System.IO.File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + "Log/Robot/" + DateTime.Now.ToString("yyyy-MM-dd") + tab.Cm.ControlModuleid + ".txt");
+                            Assert.Contains((string)tab.Cm.MyHashMessageText["SerialportReceiveCheck"], log);
+                        }
+                        else
+                            tab.AssertAt(250, 0, -20);
+                    }
+                }
+            }
+            finally
+            {
+                socat.Kill();
+                socat.WaitForExit();
+                System.IO.Directory.Delete(dir, true);
+            }
+        }
     }
 }
