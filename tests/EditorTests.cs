@@ -66,7 +66,7 @@ namespace Tests
             return typeof(ControlModuleClass).GetMethod(method, Hidden).Invoke(cm, args);
         }
 
-        private static T Field<T>(ControlModuleClass cm, string name)
+        internal static T Field<T>(ControlModuleClass cm, string name)
         {
             return (T)typeof(ControlModuleClass).GetField(name, Hidden).GetValue(cm);
         }
@@ -96,7 +96,7 @@ namespace Tests
         /// <summary>
         /// Closes the next dialog the form shows, after act has worked on it.
         /// </summary>
-        private static void OnDialog<T>(Action<T> act) where T : Form
+        internal static void OnDialog<T>(Action<T> act) where T : Form
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Interval = 200;
@@ -240,47 +240,6 @@ namespace Tests
                 Assert.False(cm.publicVarDictionary.ContainsKey("int-gone"));
                 Assert.Equal("5", vars.Rows[0].Cells[3].Value);
             });
-        }
-
-        [Fact]
-        public void A_subprocess_saved_as_template_loads_back_as_a_new_subprocess()
-        {
-            File.Delete("subprocess.template");
-            OnTab(cm =>
-            {
-                Recombinationproperty rc = new Recombinationproperty();
-                rc.Loction = new Point(300, 150);
-                cm.RecombinationModule(rc, "RC", "", null);
-                cm.RcCombineID = rc.id;
-                StartorEndproperty sub = new StartorEndproperty();
-                sub.StartLoction = new Point(100, 10);
-                sub.EndLoction = new Point(100, 300);
-                cm.StartorEndModule(sub, "StartorEnd", rc.id, true);
-                Positionproperty p = new Positionproperty();
-                p.Loction = new Point(100, 120);
-                cm.PositionModule(p, "P", rc.id, true);
-
-                // A right click opens the block's label_menu with the block as its source
-                // control (Mono sets it through SetSourceControl, .NET through Show).
-                ContextMenuStrip menu = Field<ContextMenuStrip>(cm, "label_menu");
-                MethodInfo source = typeof(ContextMenuStrip).GetMethod("SetSourceControl", Hidden);
-                if (source != null) source.Invoke(menu, new object[] { cm.labelDictionary[rc.id] });
-                menu.Show(cm.labelDictionary[rc.id], Point.Empty);
-                OnDialog<Introduction>(dialog => { });
-                Field<ToolStripMenuItem>(cm, "label_template").PerformClick();
-                menu.Close();
-
-                TemplateSubprocess temp = JsonConvert.DeserializeObject<TemplateSubprocessData>(File.ReadAllText("subprocess.template")).templateSubprocesseslist.Single();
-                Assert.Equal(p.id, temp.Positionpropertylist.Single().id);
-
-                Recombinationproperty again = new Recombinationproperty();
-                again.Loction = new Point(500, 150);
-                cm.RecombinationModule(again, "RC", "Template", temp);
-                Assert.Contains(cm.Positionpropertylist, x => x.id == again.id + "-" + p.id.Split('-')[1]);
-                Assert.Contains(cm.StartorEndpropertylist, x => x.Startid == again.id + "-" + sub.Startid.Split('-')[1]);
-                Assert.Equal(2, cm.SaveData().Recombinationpropertylist.Count);
-            });
-            File.Delete("subprocess.template");
         }
     }
 }

@@ -6,9 +6,11 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
+using MiviVia.Baseclass;
 using MiviVia.ControlModule.Module;
 using MiviVia.ControlModule.ModuleProperty;
 using MiviVia.Data;
@@ -19,7 +21,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The jobs of the main window: save and open, combine and split, offline download.
+    /// The jobs of the main window: save and open, templates, combine and split, offline download.
     /// </summary>
     public class MainFormTests
     {
@@ -32,7 +34,7 @@ namespace Tests
         /// Runs the test body on the UI thread of the shown main window, which opens with one
         /// process tab as the program starts; closing it ends the processes' threads.
         /// </summary>
-        private static void OnMainForm(Action<MainForm> body)
+        internal static void OnMainForm(Action<MainForm> body)
         {
             Exception failure = null;
             Thread ui = new Thread(() =>
@@ -96,21 +98,55 @@ namespace Tests
             return global.ProjectDataList[0].ControlModuleDataList.Select(c => c.ControlModuleid).ToList();
         }
 
-        [Fact]
-        public void A_saved_process_opens_again_with_the_same_blocks()
+        internal static ToolStripDropDownButton Menu(MainForm form, string name)
         {
-            string path = TempFile(".hi");
+            return (ToolStripDropDownButton)((ToolStrip)form.Controls["toolStrip_main"]).Items[name];
+        }
+
+        /// <summary>
+        /// Lets the window work (a run's thread invokes it) until done, for at most 20 s.
+        /// </summary>
+        private static bool Until(Func<bool> done)
+        {
+            for (int t = 0; t < 1000 && !done(); t++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            return done();
+        }
+
+        [Fact]
+        public void A_saved_process_opens_over_a_focused_tab_the_same_and_runs_on_its_variables()
+        {
+            string path = TempFile(".hi"), text = TempFile(".txt");
+            File.WriteAllText(text, "not a process");
             OnMainForm(form =>
             {
                 ControlModuleClass cm = form.ControlModuleList[0];
+                ControlModuleData declarations = new ControlModuleData();
+                declarations.PositionList.Add(new Position(0, "p1", 250, 0, -20, 0, 0, 0, 1, ""));
+                declarations.IntList.Add(new Hint { name = "n", value = 1 });
+                cm.RefrushData(declarations);
+                cm.StartorEndpropertylist[0].Robotid = 141;   // an arm no other test moves
                 Positionproperty p = AddPoint(cm);
-                cm.OutputModule(new Outputproperty(), "O", "", false);
-                // Block ids end in their kind: ...Start, ...End, ...P, ...O.
+                p.targetposition = new Position { name = "p1" };
+                string start = cm.StartorEndpropertylist[0].Startid, end = cm.StartorEndpropertylist[0].Endid;
+                // n is 1: to p1; else straight to the end.
+                Arrowproperty condition = RunTests.Arrow(cm, start, p.id, "int-n==1", true);
+                RunTests.Arrow(cm, condition.labelid, end);
+                RunTests.Arrow(cm, p.id, end);
                 List<string> blocks = cm.labelDictionary.Keys.OrderBy(k => k).ToList();
-                form.NewProcess();
+                ControlModuleClass other = form.NewProcess();
+                Assert.True(other.labelDictionary.Values.First().Focus());
 
-                form.SaveProcesses(path);
-                form.OpenProcesses(path);
+                ToolStripDropDownButton file = Menu(form, "toolStripDropDownButton_tool");
+                AnswerDialogs(path, text, path);
+                file.DropDownItems["toolStripMenuItem_save"].PerformClick();
+                // A file that is no process file gives a message and changes nothing.
+                file.DropDownItems["toolStripMenuItem_open"].PerformClick();
+                Assert.Same(other, form.ControlModuleList[1]);
+                file.DropDownItems["toolStripMenuItem_open"].PerformClick();
 
                 Assert.Equal(new[] { "process1", "process2" }, form.ControlModuleList.Select(c => c.processName));
                 Assert.Equal(new[] { "process1", "process2" }, form.tabControl_process.TabPages.Cast<TabPage>().Select(t => t.Text));
@@ -118,7 +154,64 @@ namespace Tests
                 Assert.Equal("process1", opened.ControlModuleid);
                 Assert.Equal(blocks, opened.labelDictionary.Keys.OrderBy(k => k));
                 Assert.Equal(p.Loction, opened.labelDictionary[p.id].Location);
+                // The canvas, run bar and data tabs span the tab area, as in a new process.
+                Assert.All(opened.Tab_change.Controls.Cast<Control>(), c => Assert.Equal(form.tabControl_process.DisplayRectangle.Width, c.Width));
+
+                Type type = typeof(ControlModuleClass);
+                BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+                type.GetMethod("btn_robotinit_Click", hidden).Invoke(opened, new object[] { null, EventArgs.Empty });
+                Assert.True(Until(() => opened.Robot_init));
+                type.GetMethod("Btn_Start_Click", hidden).Invoke(opened, new object[] { null, EventArgs.Empty });
+                Thread run = (Thread)type.GetField("Process_thread", hidden).GetValue(opened);
+                Assert.True(Until(() => !run.IsAlive));
+                opened.robot.get_scara_param();
+                Assert.Equal(250f, opened.robot.x, 2);
+                Assert.Equal(-20f, opened.robot.z, 2);
             });
+        }
+
+        [Fact]
+        public void A_subprocess_saved_as_template_is_inserted_from_the_main_window()
+        {
+            File.Delete("subprocess.template");
+            OnMainForm(form =>
+            {
+                ControlModuleClass cm = form.ControlModuleList[0];
+                Recombinationproperty rc = new Recombinationproperty();
+                rc.Loction = new Point(300, 150);
+                cm.RecombinationModule(rc, "RC", "", null);
+                cm.RcCombineID = rc.id;
+                StartorEndproperty sub = new StartorEndproperty();
+                sub.StartLoction = new Point(100, 10);
+                sub.EndLoction = new Point(100, 300);
+                cm.StartorEndModule(sub, "StartorEnd", rc.id, true);
+                Positionproperty p = new Positionproperty();
+                p.Loction = new Point(100, 120);
+                cm.PositionModule(p, "P", rc.id, true);
+
+                // A right click opens the block's label_menu with the block as its source
+                // control (Mono sets it through SetSourceControl, .NET through Show).
+                ContextMenuStrip menu = EditorTests.Field<ContextMenuStrip>(cm, "label_menu");
+                MethodInfo source = typeof(ContextMenuStrip).GetMethod("SetSourceControl", BindingFlags.NonPublic | BindingFlags.Instance);
+                if (source != null) source.Invoke(menu, new object[] { cm.labelDictionary[rc.id] });
+                menu.Show(cm.labelDictionary[rc.id], Point.Empty);
+                EditorTests.OnDialog<Introduction>(dialog => { });
+                EditorTests.Field<ToolStripMenuItem>(cm, "label_template").PerformClick();
+                menu.Close();
+
+                // The template menu lists it by name; a click adds it as a new sub-process.
+                ToolStripDropDownButton templates = Menu(form, "toolStripDropDownButton_template");
+                templates.ShowDropDown();
+                templates.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == rc.Name).PerformClick();
+                templates.HideDropDown();
+                Recombinationproperty again = cm.Recombinationpropertylist.Last();
+                Assert.NotEqual(rc.id, again.id);
+                Assert.Contains(cm.Positionpropertylist, x => x.id == again.id + "-" + p.id.Split('-')[1]);
+                Assert.Contains(cm.StartorEndpropertylist, x => x.Startid == again.id + "-" + sub.Startid.Split('-')[1]);
+                Label block = cm.labelDictionary[again.id];
+                Assert.DoesNotContain(cm.DrawPanel.Controls.Cast<Control>(), c => c != block && c.Visible && c.Bounds.IntersectsWith(block.Bounds));
+            });
+            File.Delete("subprocess.template");
         }
 
         [Fact]

@@ -142,16 +142,7 @@ namespace Tests
 
             public Arrowproperty Arrow(string tail, string head, string condition = "", bool otherwise = false)
             {
-                Arrowproperty a = new Arrowproperty();
-                Label t = Cm.labelDictionary[tail];
-                a.tailcorrelationlabelid = tail;
-                a.headcorrelationlabelid = head;
-                a.startPoint = new PointF(t.Left + t.Width / 2, t.Bottom);
-                a.endPoint = new PointF(t.Left + t.Width / 2, t.Bottom + 30);
-                a.ConditionsContent = condition;
-                a.elsechecked = otherwise;
-                Cm.ArrowModuleModule(a, "A", "", false);
-                return a;
+                return RunTests.Arrow(Cm, tail, head, condition, otherwise);
             }
 
             public void Init()
@@ -188,6 +179,20 @@ namespace Tests
                 });
                 ui.Join(10000);
             }
+        }
+
+        internal static Arrowproperty Arrow(ControlModuleClass cm, string tail, string head, string condition = "", bool otherwise = false)
+        {
+            Arrowproperty a = new Arrowproperty();
+            Label t = cm.labelDictionary[tail];
+            a.tailcorrelationlabelid = tail;
+            a.headcorrelationlabelid = head;
+            a.startPoint = new PointF(t.Left + t.Width / 2, t.Bottom);
+            a.endPoint = new PointF(t.Left + t.Width / 2, t.Bottom + 30);
+            a.ConditionsContent = condition;
+            a.elsechecked = otherwise;
+            cm.ArrowModuleModule(a, "A", "", false);
+            return a;
         }
 
         private static bool Until(Func<bool> done, int ms = 10000)

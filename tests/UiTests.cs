@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using MiviVia.Baseclass;
+using MiviVia.ControlModule.Module;
 using MiviVia.ControlModule.ModuleProperty;
 using MiviVia.Lang;
 using MiviVia.UI;
@@ -24,21 +25,36 @@ namespace Tests
             return tool.DropDownItems[item].Text;
         }
 
+        /// <summary>
+        /// Language > English (or back) switches the main window and every process tab.
+        /// </summary>
         [Fact]
-        public void LoadLanguage_switches_the_main_window_and_rejects_a_missing_language()
+        public void The_language_menu_switches_the_main_window_and_the_process_tab()
         {
-            using (MainForm form = new MainForm())
+            MainFormTests.OnMainForm(form =>
             {
-                Assert.True(MultiLanguage.LoadLanguage(form, "English"));
-                Assert.Equal("New process", MenuText(form, "toolStripMenuItem_new"));
-                Assert.Equal("Combine and split", MenuText(form, "toolStripMenuItem_combine"));
-
-                Assert.True(MultiLanguage.LoadLanguage(form, "ChineseSimplified"));
+                ControlModuleClass cm = form.ControlModuleList[0];
+                ToolStripItemCollection languages = MainFormTests.Menu(form, "toolStripDropDownButton_language").DropDownItems;
+                ComboBox relation = EditorTests.Field<ComboBox>(cm, "CoordinativeRelation");
+                try
+                {
+                    languages.Cast<ToolStripItem>().Single(i => i.Text == "English").PerformClick();
+                    Assert.Equal("New process", MenuText(form, "toolStripMenuItem_new"));
+                    Assert.Equal("Combine and split", MenuText(form, "toolStripMenuItem_combine"));
+                    // The relation words are those the run splits a condition on.
+                    Assert.Equal(new[] { "&", "¦" }, relation.Items.Cast<string>());
+                    Assert.True(MultiLanguage.LoadLanguage(cm, "English"));
+                }
+                finally
+                {
+                    languages.Cast<ToolStripItem>().Single(i => i.Text == "ChineseSimplified").PerformClick();
+                }
                 Assert.Equal("新建流程", MenuText(form, "toolStripMenuItem_new"));
+                Assert.Equal("与", relation.Items[0]);
 
                 Assert.False(MultiLanguage.LoadLanguage(form, "Klingon"));
                 Assert.Equal("新建流程", MenuText(form, "toolStripMenuItem_new"));
-            }
+            });
         }
 
         [Fact]

@@ -4,6 +4,7 @@ using System.Configuration;
 using System.IO;
 using System.Windows.Forms;
 using MiviVia.ControlModule.Module;
+using MiviVia.ControlModule.ModuleProperty;
 using MiviVia.Data;
 using MiviVia.FileHelp;
 using MiviVia.Lang;
@@ -25,6 +26,7 @@ namespace MiviVia.UI
         private ToolStripMenuItem toolStripMenuItem_save;
         private ToolStripMenuItem toolStripMenuItem_combine;
         private ToolStripMenuItem toolStripMenuItem_offline;
+        private ToolStripDropDownButton toolStripDropDownButton_template;
         private ToolStripDropDownButton toolStripDropDownButton_language;
 
         public MainForm()
@@ -41,12 +43,16 @@ namespace MiviVia.UI
             this.toolStripMenuItem_save = new ToolStripMenuItem("保存", null, toolStripMenuItem_save_Click, "toolStripMenuItem_save");
             this.toolStripMenuItem_combine = new ToolStripMenuItem("合并与拆分", null, toolStripMenuItem_combine_Click, "toolStripMenuItem_combine");
             this.toolStripMenuItem_offline = new ToolStripMenuItem("离线下载", null, toolStripMenuItem_offline_Click, "toolStripMenuItem_offline");
+            this.toolStripDropDownButton_template = new ToolStripDropDownButton();
             this.toolStripDropDownButton_language = new ToolStripDropDownButton();
             this.tabControl_process = new TabControl();
             this.toolStripDropDownButton_tool.Name = "toolStripDropDownButton_tool";
             this.toolStripDropDownButton_tool.Text = "文件";
             this.toolStripDropDownButton_tool.DropDownItems.AddRange(new ToolStripItem[] {
                 toolStripMenuItem_new, toolStripMenuItem_open, toolStripMenuItem_save, toolStripMenuItem_combine, toolStripMenuItem_offline });
+            this.toolStripDropDownButton_template.Name = "toolStripDropDownButton_template";
+            this.toolStripDropDownButton_template.Text = "模板";
+            this.toolStripDropDownButton_template.DropDownOpening += toolStripDropDownButton_template_DropDownOpening;
             this.toolStripDropDownButton_language.Name = "toolStripDropDownButton_language";
             this.toolStripDropDownButton_language.Text = "Language";
             foreach (string file in Directory.GetFiles("Lang", "*.xml"))
@@ -56,7 +62,7 @@ namespace MiviVia.UI
                     this.toolStripDropDownButton_language.DropDownItems.Add(language, null, language_Click);
             }
             this.toolStrip_main.Name = "toolStrip_main";
-            this.toolStrip_main.Items.AddRange(new ToolStripItem[] { toolStripDropDownButton_tool, toolStripDropDownButton_language });
+            this.toolStrip_main.Items.AddRange(new ToolStripItem[] { toolStripDropDownButton_tool, toolStripDropDownButton_template, toolStripDropDownButton_language });
             this.StartPosition = FormStartPosition.Manual;
             this.Bounds = Screen.PrimaryScreen.WorkingArea;
             this.tabControl_process.Name = "tabControl_process";
@@ -113,7 +119,7 @@ namespace MiviVia.UI
             CloseProcesses();
             foreach (ControlModuleData Cms in global.ProjectDataList[0].ControlModuleDataList)
             {
-                ControlModuleClass cm = combineandsplit.LoadControlModule(Cms);
+                ControlModuleClass cm = combineandsplit.LoadControlModule(Cms, tabControl_process.DisplayRectangle.Size);
                 tabControl_process.TabPages.Add(cm.Tab_change);
                 ControlModuleList.Add(cm);
             }
@@ -124,6 +130,8 @@ namespace MiviVia.UI
             foreach (ControlModuleClass cm in ControlModuleList)
                 cm.ModuleThreadAdort();
             ControlModuleList.Clear();
+            // Under Mono, clearing the pages while one of them holds the focus throws.
+            tabControl_process.Focus();
             tabControl_process.TabPages.Clear();
         }
 
@@ -137,7 +145,16 @@ namespace MiviVia.UI
             OpenFileDialog openFileDialog = new OpenFileDialog();
             openFileDialog.Filter = "processfile（*.hi）|*.hi";
             if (openFileDialog.ShowDialog() == DialogResult.OK)
-                OpenProcesses(openFileDialog.FileName);
+            {
+                try
+                {
+                    OpenProcesses(openFileDialog.FileName);
+                }
+                catch (Exception c)
+                {
+                    MessageBox.Show(c.ToString());
+                }
+            }
         }
 
         private void toolStripMenuItem_save_Click(object sender, EventArgs e)
@@ -163,6 +180,36 @@ namespace MiviVia.UI
             string ip = ConfigurationManager.AppSettings["OfflineControllerIp"];
             int port = int.Parse(ConfigurationManager.AppSettings["OfflineControllerPort"]);
             new OfflineRobotForm(cm.processName + ".hi", json, ip, port).ShowDialog();
+        }
+
+        /// <summary>
+        /// Lists the templates that "save as template" wrote, by name.
+        /// </summary>
+        private void toolStripDropDownButton_template_DropDownOpening(object sender, EventArgs e)
+        {
+            toolStripDropDownButton_template.DropDownItems.Clear();
+            if (!File.Exists("subprocess.template"))
+                return;
+            TemplateSubprocessData data = JsonConvert.DeserializeObject<TemplateSubprocessData>(combineandsplit.LoadParameter("subprocess.template"));
+            foreach (TemplateSubprocess temp in data.templateSubprocesseslist)
+                toolStripDropDownButton_template.DropDownItems.Add(temp.Name, null, template_Click).Tag = temp;
+        }
+
+        /// <summary>
+        /// Adds the chosen template to the selected process as a new sub-process block, at a free
+        /// spot of its canvas.
+        /// </summary>
+        private void template_Click(object sender, EventArgs e)
+        {
+            int index = tabControl_process.SelectedIndex;
+            if (index < 0)
+                return;
+            ControlModuleClass cm = ControlModuleList[index];
+            Recombinationproperty prop = new Recombinationproperty();
+            System.Drawing.Point p = new System.Drawing.Point(20, 20);
+            cm.Obstacle_avoidance(ref p);
+            prop.Loction = p;
+            cm.RecombinationModule(prop, "RC", "Template", (TemplateSubprocess)((ToolStripItem)sender).Tag);
         }
 
         private void language_Click(object sender, EventArgs e)

@@ -387,14 +387,15 @@ namespace MiviVia.UI
             return ControlModuleDataLists;        
          }
         /// <summary>
-        /// Builds a process tab and its ControlModuleClass from one stored process.
+        /// Builds a process tab and its ControlModuleClass from one stored process; the tab lays
+        /// itself out once, at the given size (the main window's tab area) or at this form's.
         /// </summary>
-        public static MiviVia.ControlModule.Module.ControlModuleClass LoadControlModule(ControlModuleData Cms)
+        public static MiviVia.ControlModule.Module.ControlModuleClass LoadControlModule(ControlModuleData Cms, Size? size = null)
         {
             TabPage tabpage = new TabPage();
             tabpage.Location = new System.Drawing.Point(4, 28);
             tabpage.Name = Cms.ControlModuleid;
-            tabpage.Size = new System.Drawing.Size(1163, 750);
+            tabpage.Size = size ?? new System.Drawing.Size(1163, 750);
             tabpage.TabIndex = 0;
             tabpage.Text = Cms.processName;
             tabpage.UseVisualStyleBackColor = true;
@@ -407,6 +408,7 @@ namespace MiviVia.UI
             cm.Hfloatlist = Cms.FloatList;
             cm.HBoollist = Cms.BoolList;
             cm.RefrushData(Cms);
+            cm.updatepublicVarDictionary();
             cm.Arrowpropertylist = Cms.Arrowpropertylist;
             cm.Positionpropertylist = Cms.Positionpropertylist;
             cm.Palletpropertylist = Cms.Palletpropertylist;

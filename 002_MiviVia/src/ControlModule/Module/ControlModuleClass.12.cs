@@ -12,6 +12,9 @@ namespace MiviVia.ControlModule.Module {
     /// 其他语言包标签
     /// </summary>
     public void Langrefresh(System.Collections.Hashtable hashText, System.Collections.Hashtable hashHeaderText, System.Collections.Hashtable hashMessageText) {
+      // The change handlers must not write the language texts into the block records, as at
+      // start-up, where UI_Init sets propertyrefrushlocker only after the language.
+      this.propertyrefrushlocker = false;
       // The old tables are emptied before the new ones replace them. Any other holder of the old
       // references sees them as empty afterwards.
       if (this.MyHashText != null) {
@@ -318,6 +321,7 @@ namespace MiviVia.ControlModule.Module {
       this.PythonScriptName.Text = (string)hashText["PythonScriptName"];
       this.PythonScriptContentName.Text = (string)hashText["PythonScriptContentName"];
       this.PythonScriptEdit.Text = (string)hashText["PythonScriptEdit"];
+      this.propertyrefrushlocker = true;
 
     }
 

@@ -362,7 +362,7 @@ namespace MiviVia.ControlModule.Module
         /// <summary>
         /// A new block at p must not cover another one: p moves below every block it would touch.
         /// </summary>
-        private void Obstacle_avoidance(ref Point p)
+        internal void Obstacle_avoidance(ref Point p)
         {
             int width = (int)(64 * AutoScaling);
             Size size = new Size(width, (int)(width / 1.88f));
